@@ -1,0 +1,448 @@
+using System;
+using System.Configuration.Provider;
+using System.Data.Common;
+using System.Data;
+using System.Web.Security;
+
+namespace JallaRel.Common.Web.Providers
+{
+    /// <summary>
+    /// Shared user-record helper for membership-style providers: it keeps one application name and
+    /// builds all commands and parameters from the given provider factory.
+    /// </summary>
+    internal class DbMembershipProvider2
+    {
+        private ProviderBase _provider;
+        private string _applicationName;
+        private DbProviderFactory _provider_factory;
+
+        /// <summary>
+        /// Every SQL string here is written with ":" before parameter names; CreateCommand swaps
+        /// each ":" for this marker, so a literal colon anywhere in the SQL text would be rewritten
+        /// too.
+        /// </summary>
+        protected virtual string ParameterMarker() { return ":"; }
+
+        protected virtual string MapParameterName(string name) { return name; }
+
+        public DbMembershipProvider2(ProviderBase provider, DbProviderFactory providerFactory, string applicationName) 
+        {
+            _provider = provider; 
+            _applicationName = applicationName;
+            _provider_factory = providerFactory;
+        }
+
+        /// <summary>
+        /// Throwing wrapper: the status is turned into a ProviderException for an invalid or
+        /// duplicate name, and any other status falls through and returns the result unchanged.
+        /// </summary>
+        public object CreateUser(DbConnection connection, bool isUserAnonymous, string username, object userId, bool userIsOnline)  
+        {
+            MembershipCreateStatus status;
+            // The caller's userId and userIsOnline are not passed on; null and false are forwarded
+            // instead.
+            object u = CreateUser(connection, isUserAnonymous, username, null, false, out status);
+
+            switch(status) 
+            {
+                case MembershipCreateStatus.Success:
+                    break;
+                case MembershipCreateStatus.InvalidUserName:
+                    throw new ProviderException("Invalid user name");
+                case MembershipCreateStatus.DuplicateUserName:
+                    throw new ProviderException("Duplicate user name");
+            }
+
+            return u;
+        }
+
+        /// <summary>
+        /// Returns the existing user id when the name is already taken, otherwise inserts a row and
+        /// returns the new id; the status reports which case happened.
+        /// </summary>
+        public object CreateUser(DbConnection connection, bool isUserAnonymous, string username, object userId, bool userIsOnline, out MembershipCreateStatus status) 
+        {
+            IDbCommand cmd = null;
+            status = MembershipCreateStatus.Success;
+
+            bool userIsAnonymous;
+
+            object u;
+            // Lookup is case-insensitive: the name is lowered here and the column is lowered in
+            // SQL. A null username throws here, before the empty-name check below.
+            u = FindUserId(connection, "username", DbType.String, username.ToLower(), out userIsAnonymous, false);
+            if (u != null) 
+            {
+                // An existing row counts as a duplicate when the caller is online, or when the
+                // caller supplied an id that differs from the stored one.
+                if (userIsOnline || (userId != null) && ((Guid)u != (Guid)userId)) 
+                {
+                    status = MembershipCreateStatus.DuplicateUserName;
+                    return u;
+                }
+
+                if (!userIsAnonymous && !isUserAnonymous) 
+                {
+                    cmd = CreateCommand("UPDATE aspnet_users SET lastactivitydate = :lastactivitydate, isanonymous = FALSE WHERE userid = :userid ", connection);
+                    cmd.Parameters.Add(CreateParameter("lastactivitydate", DbType.DateTime, DateTime.Now));
+                    cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, userId));
+
+                    cmd.ExecuteNonQuery();
+                }
+
+                return u;
+            }
+
+            if (string.IsNullOrEmpty(username))
+            {
+                status = MembershipCreateStatus.InvalidUserName;
+                return u;
+            }
+
+            DateTime now = DateTime.Now;
+
+            cmd = CreateCommand("INSERT INTO aspnet_users " +
+                          "( lastactivitydate, applicationname, username, userid, isanonymous) " +
+                          "VALUES " +
+                          "( :lastactivitydate, :applicationname, :username, :userid, :isanonymous)", connection);
+
+            cmd.Parameters.Add(CreateParameter("lastactivitydate", DbType.DateTime, now));
+
+            // A supplied id must already be a Guid; a null id gets a fresh Guid below, and that
+            // new value is what is returned.
+            if ((userId != null) && !(userId is Guid))
+            {
+                throw new System.ArgumentException("userid");
+            }
+
+            if (userId == null)
+                userId = Guid.NewGuid();
+
+            cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, ApplicationName));
+            cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, userId));
+            cmd.Parameters.Add(CreateParameter("username", DbType.String, 255, username));
+            cmd.Parameters.Add(CreateParameter("isanonymous", DbType.Boolean, isUserAnonymous));
+
+            cmd.ExecuteNonQuery();
+
+            return userId;
+        }
+
+        /// <summary>
+        /// Returns the first matching userid, or null when no row matches. filterBy is concatenated
+        /// into the SQL as both column name and parameter name, so it must be a fixed column name.
+        /// When view is false the column is lowered, so filterValue must already be lower case to
+        /// match.
+        /// </summary>
+        public object FindUserId(DbConnection connection, 
+            string filterBy, /*for email - email, for username - username*/
+            DbType filterDataType, 
+            object filterValue,
+            out bool userIsAnonymous, bool view)
+        {
+            /* initialization of the returned output parameter*/
+            userIsAnonymous = false;
+
+            /* evaluation of the sql filter part */
+            string sqlSelectFilter = "SELECT userid, isanonymous FROM aspnet_users WHERE LOWER(applicationname) = :applicationname AND ";
+            if (view)
+            {
+                sqlSelectFilter = sqlSelectFilter + filterBy + " = :" + filterBy;
+            }
+            else
+            {
+                sqlSelectFilter = sqlSelectFilter + "LOWER(" + filterBy + ") = :" + filterBy;
+            }
+
+
+            IDbCommand cmd = CreateCommand(sqlSelectFilter, connection);
+            cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, ApplicationName.ToLower()));
+            cmd.Parameters.Add(CreateParameter(filterBy, filterDataType, filterValue));
+
+            object userId = null;
+            IDataReader reader = null;
+
+            try
+            {
+                reader = cmd.ExecuteReader();
+                if (reader.Read())
+                {
+                    userId = (Guid)ReadValue(reader, 0, DbType.Guid);
+                    // The output is the negation of the stored isanonymous column.
+                    userIsAnonymous = !reader.GetBoolean(1);
+                }
+            }
+            finally
+            {
+                if (reader != null) reader.Close();
+            }
+            return userId;
+        }        
+
+        /// <summary>
+        /// Returns true when at least one row was deleted. The aspnet_users row is removed when all
+        /// targets are requested, or when each of the three dependent tables was either cleared
+        /// without error or already had no rows for this user.
+        /// </summary>
+        public bool DeleteUser(DbConnection connection, string username, DeleteTargets opts) 
+        {
+            int num = 0;
+            int num2 = 0;
+
+            object u;
+            bool isanon;
+
+            u = FindUserId(connection, "username", DbType.String, username.ToLower(), out isanon, false);
+  
+            if (u == null)
+            {
+                return false;
+            }
+
+
+            IDbCommand cmd;
+            if ((opts & DeleteTargets.Roles) != 0) 
+            {            
+                cmd = CreateCommand("DELETE FROM aspnet_usersinroles WHERE userid = :userid", connection);
+                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+                try 
+                {
+                    // num counts the tables that had rows deleted; num2 counts the dependent
+                    // tables settled for this user. A failed delete is swallowed and leaves both
+                    // counts unchanged.
+                    if (cmd.ExecuteNonQuery() > 0) num++;
+                    num2++;
+                } 
+                catch { }
+            } 
+            else if (GetTableRowCount(connection, "aspnet_usersinroles", u) == 0) 
+            {
+                num2++;
+            }
+
+            string sql;
+            if ((opts & DeleteTargets.Profiles) != 0) 
+            {
+                sql = "DELETE FROM aspnet_profiles WHERE userid = :userid";
+                cmd = CreateCommand(sql, connection);
+                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+                try 
+                {
+                    if (cmd.ExecuteNonQuery() > 0) num++;
+                    num2++;
+                } 
+                catch { }
+            } 
+            else if (GetTableRowCount(connection, "aspnet_profiles", u) == 0) 
+            {
+                num2++;
+            }
+
+            if ((opts & DeleteTargets.Membership) != 0) 
+            {
+                sql = "DELETE FROM aspnet_membership WHERE userid = :userid";
+                cmd = CreateCommand(sql, connection);
+                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+
+                try 
+                {
+                    if (cmd.ExecuteNonQuery() > 0) num++;
+                    num2++;
+                } 
+                catch { }
+            } 
+            else if (GetTableRowCount(connection, "aspnet_membership", u) == 0) 
+            {
+                num2++;
+            }
+
+            if (((opts & DeleteTargets.All) == DeleteTargets.All) || (num2 == 3)) 
+            {
+                sql = "DELETE FROM aspnet_users WHERE userid = :userid";
+                cmd = CreateCommand(sql, connection);
+                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+
+                if (cmd.ExecuteNonQuery() > 0) num++;
+            }
+
+            return num > 0;
+        }
+
+        /// <summary>
+        /// Updates lastactivitydate for an existing user and returns its id; throws when the name
+        /// is unknown or its stored id differs from ProviderUserKey.
+        /// </summary>
+        public Guid TouchUser(DbConnection connection, MembershipUser user) 
+        {
+            object u;
+            bool isanon;
+            object tmp = FindUserId(connection, "username", DbType.String, user.UserName.ToLower(), out isanon, false);
+            u = tmp;
+            if ((tmp == null) || ((user.ProviderUserKey != null) && ((Guid)u != (Guid)user.ProviderUserKey))) 
+            {
+                throw new ProviderException("User does not exist.");
+            }
+
+            IDbCommand cmd = CreateCommand("UPDATE aspnet_users " +
+                             "SET " + 
+                             "lastactivitydate = :lastactivitydate " +
+                             "WHERE LOWER(applicationname) = :applicationname AND LOWER(username) = :username", connection);
+
+            cmd.Parameters.Add(CreateParameter("lastactivitydate", DbType.DateTime, DateTime.Now));
+            cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, ApplicationName.ToLower()));
+            cmd.Parameters.Add(CreateParameter("username", DbType.String, 255, user.UserName.ToLower()));
+            cmd.ExecuteNonQuery();
+
+            return (Guid)u;
+        }
+
+        /// <summary>
+        /// parameters come in triples of column name, DbType and value. For example ("email",
+        /// DbType.String, "a@b") produces "SET email = :email WHERE ...". With no triples the SQL
+        /// becomes "SET WHERE", and a length that is not a multiple of three fails in the second
+        /// loop.
+        /// </summary>
+        public void UpdateUser(
+            string connectionString,
+            string login,
+            params object[] parameters)
+        {
+            /*parameters: each three sequential items define user's parameter name, data type and value*/
+            
+            DbConnection connection = _provider_factory.CreateConnection();
+            // This method opens and closes its own connection, unlike the other methods, which use
+            // the caller's connection as given.
+            connection.ConnectionString = connectionString;
+            string sqlUpdate =
+                "UPDATE aspnet_users " +
+                "SET ";
+
+            for (int i = 0; i < parameters.Length; i = i + 3)
+            {
+                sqlUpdate = sqlUpdate + (string)parameters[i] +
+                    " = :" + (string)parameters[i];
+                if (i + 3 < parameters.Length)
+                {
+                    sqlUpdate = sqlUpdate + ", ";
+                }
+                else
+                {
+                    sqlUpdate = sqlUpdate + " ";
+                }
+            }
+
+            sqlUpdate = sqlUpdate + "WHERE " +
+                    "LOWER(applicationname) = :applicationname AND LOWER(username) = :username";
+
+            IDbCommand cmd = CreateCommand(sqlUpdate, connection);
+
+            for (int i = 0; i < parameters.Length; i = i + 3)
+            {
+                cmd.Parameters.Add(CreateParameter((string)parameters[i], (DbType)parameters[i + 1], parameters[i + 2]));
+            }
+
+            cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, ApplicationName.ToLower()));
+            cmd.Parameters.Add(CreateParameter("username", DbType.String, 255, login.ToLower()));
+
+            try
+            {
+                connection.Open();
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                connection.Close();
+            }
+        }
+        protected virtual void SetParameterValue(DbParameter param, DbType dbType, object value) 
+        {
+            param.DbType = dbType;
+            param.Value = value;
+        } 
+
+        protected virtual object ReadValue(IDataReader reader, int index, DbType dbType)
+        {
+            return reader.GetValue(index);
+        } 
+
+        ///////////////////////////////////////////////////////
+        // private auxillary utility method
+        //
+
+        private DbCommand CreateCommand(string sql, DbConnection connection)
+        {
+            DbCommand cmd = _provider_factory.CreateCommand();
+            cmd.Connection = connection;
+            // Every ":" in the SQL text is replaced, not only the ones that start a parameter.
+            cmd.CommandText = sql.Replace(":", this.ParameterMarker());
+            return cmd;
+        }
+
+        private DbParameter CreateParameter(string name, DbType dbType, object value) 
+        {
+            DbParameter param = _provider_factory.CreateParameter();
+            param.ParameterName = MapParameterName(name);
+            SetParameterValue(param, dbType, value);
+            return param; 
+        }
+        
+        /// <summary>
+        /// Unlike the three-argument overload, this one does not pass the name through
+        /// MapParameterName.
+        /// </summary>
+        private DbParameter CreateParameter(string name, DbType dbType, int maxSize, object value) 
+        {
+            DbParameter param = _provider_factory.CreateParameter();
+            param.ParameterName = name;
+            param.Size = maxSize;
+            SetParameterValue(param, dbType, value);
+            return param;
+        }
+
+        /// <summary>
+        /// Any error is swallowed and reported as a count of 0. The table name is concatenated into
+        /// the SQL.
+        /// </summary>
+        private int GetTableRowCount(DbConnection connection, string table, object u) 
+        {
+            IDbCommand cmd = CreateCommand("SELECT COUNT(*) FROM " + table + " WHERE userid = :userid ", connection);
+            cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+            IDataReader reader = null;
+            try 
+            {
+                reader = cmd.ExecuteReader();
+
+                if (reader.Read()) 
+                {
+                    return reader.GetInt32(0);
+                }
+            }
+            catch
+            {
+            }
+            finally 
+            {
+                if (reader != null) reader.Close();
+            }
+            return 0;
+        }
+
+        ///////////////////////////////////////////////////////
+        // private properties
+        //
+
+        private string ApplicationName { get { return _applicationName; } }
+        private string ProviderName { get { return _provider.Name; } }
+
+        /// <summary>
+        /// Bit flags; All is the sum 1 | 2 | 4.
+        /// </summary>
+        public enum DeleteTargets
+        {
+            Membership = 1,
+            Roles = 2,
+            Profiles = 4,
+            All = 7
+        }
+    }
+}
