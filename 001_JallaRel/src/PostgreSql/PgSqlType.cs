@@ -1,0 +1,16 @@
+namespace JallaRel.PostgreSql
+{
+	/// <summary>
+	/// PostgreSQL data types a <see cref="PgSqlParameter"/> can be sent as.
+	/// </summary>
+	public enum PgSqlType
+	{
+		Text,
+		Bit,
+		ByteA,
+		Bytea = ByteA,
+		Integer,
+		Money,
+		Double
+	}
+}
