@@ -85,7 +85,7 @@ namespace JallaRel.Common.Web.Providers
                 {
                     cmd = CreateCommand("UPDATE aspnet_users SET lastactivitydate = :lastactivitydate, isanonymous = FALSE WHERE userid = :userid ", connection);
                     cmd.Parameters.Add(CreateParameter("lastactivitydate", DbType.DateTime, DateTime.Now));
-                    cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, userId));
+                    cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
 
                     cmd.ExecuteNonQuery();
                 }

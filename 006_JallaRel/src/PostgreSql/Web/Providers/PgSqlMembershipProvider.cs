@@ -16,7 +16,7 @@ namespace JallaRel.PostgreSql.Web.Providers
 
 		internal override DbMembershipProvider2 CreateMembershipHandler()
 		{
-			return new PgSqlMembershipProvider2(this, PgSqlDirectFactory.Instance, ApplicationName);
+			return new PgSqlDataAccess(this, PgSqlDirectFactory.Instance, ApplicationName);
 		}
 
 		/// <summary>

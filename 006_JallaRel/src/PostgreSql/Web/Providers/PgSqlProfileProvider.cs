@@ -16,7 +16,7 @@ namespace JallaRel.PostgreSql.Web.Providers
 
 		internal override DbMembershipProvider2 CreateDataAccessor()
 		{
-			return new PgSqlMembershipProvider2(this, PgSqlDirectFactory.Instance, ApplicationName);
+			return new PgSqlDataAccess(this, PgSqlDirectFactory.Instance, ApplicationName);
 		}
 
 		protected override object ReadField(IDataReader reader, int i, DbType dbType)
