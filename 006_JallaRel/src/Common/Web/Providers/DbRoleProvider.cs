@@ -509,7 +509,9 @@ namespace JallaRel.Common.Web.Providers
                             else
                             {
                                 // A missing user or role aborts the whole batch, and the message
-                                // does not say which of the two was missing.
+                                // does not say which of the two was missing. The reader is closed
+                                // first so the rollback can run on the connection.
+                                reader.Close();
                                 throw new ProviderException(string.Format("User {0} or role {1} was not found", username, roleName));
                             }
                         }
