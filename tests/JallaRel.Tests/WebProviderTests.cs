@@ -5,6 +5,8 @@ using System.Configuration.Provider;
 using System.IO;
 using System.Web;
 using System.Web.Management;
+// Mono's System.Web has no health monitoring: the providers use the stand-in of stubs/AspNet
+using WebBaseEvent = JallaRel.Common.Web.Providers.WebBaseEvent;
 using System.Web.Security;
 using System.Web.SessionState;
 using JallaRel.PostgreSql;
@@ -190,7 +192,7 @@ namespace JallaRel.Tests
 			}
 		}
 
-		[Fact(Skip = "Mono's System.Web lacks the base class")]
+		[Fact]
 		public void PersonalizationSavesLoadsAndResetsUserBlob()
 		{
 			Personalization provider = new Personalization();
@@ -275,7 +277,7 @@ namespace JallaRel.Tests
 			}
 		}
 
-		[Fact(Skip = "Mono's System.Web lacks the base class")]
+		[Fact]
 		public void WebEventIsWrittenToEventTable()
 		{
 			PgSqlWebEventProvider provider = new PgSqlWebEventProvider();
