@@ -85,6 +85,22 @@ namespace JallaRel.Tests
 		}
 
 		[Fact]
+		public void MembershipLocksOutAfterMaxInvalidAttempts()
+		{
+			PgSqlMembershipProvider provider = new PgSqlMembershipProvider();
+			provider.Initialize("membership", Config("requiresQuestionAndAnswer", "false", "minRequiredNonalphanumericCharacters", "0", "maxInvalidPasswordAttempts", "2"));
+			MembershipCreateStatus status;
+			provider.CreateUser("ida", "secret12", "ida@example.org", null, null, true, null, out status);
+
+			Assert.False(provider.ValidateUser("ida", "wrong"));
+			Assert.False(provider.ValidateUser("ida", "wrong"));
+			Assert.True(provider.GetUser("ida", false).IsLockedOut);
+			Assert.False(provider.ValidateUser("ida", "secret12"));
+			Assert.True(provider.UnlockUser("ida"));
+			Assert.True(provider.ValidateUser("ida", "secret12"));
+		}
+
+		[Fact]
 		public void InitializeRejectsMissingConnectionStringAndUnknownAttribute()
 		{
 			NameValueCollection config = Config();
