@@ -12,6 +12,7 @@ using System.Configuration.Provider;
 using System.Globalization;
 using System.Threading;
 using System.Web;
+using System.Web.Compilation;
 using System.Web.Configuration;
 
 namespace JallaRel.Common.Web.Providers
@@ -170,7 +171,8 @@ namespace JallaRel.Common.Web.Providers
             foreach (RuleSettings rule in section.Rules)
             {
                 EventMappingSettings mapping = section.EventMappings[rule.EventName];
-                Type mapped = mapping == null ? null : Type.GetType(mapping.Type, false);
+                // BuildManager finds the mapped type in bin and App_Code, as health monitoring does
+                Type mapped = mapping == null ? null : BuildManager.GetType(mapping.Type, false);
                 if (mapped == null || !mapped.IsInstanceOfType(this) || EventCode < mapping.StartEventCode || EventCode > mapping.EndEventCode)
                     continue;
 
