@@ -13,7 +13,6 @@ using JallaRel.Common.Design;
 using JallaRel.Common.Vs;
 using JallaRel.PostgreSql;
 using JallaRel.PostgreSql.Addin;
-using JallaRel.PostgreSql.Design;
 using JallaRel.PostgreSql.Vs.DDEX;
 
 namespace JallaRel.PostgreSql.Vs
