@@ -45,14 +45,23 @@ namespace JallaRel.Common.Web
         protected override IEnumerable ExecuteSelect(DataSourceSelectArguments arguments)
         {
             // The page is fetched first. The count is then run only in Auto mode, using the
-            // command set by SetRecordCountCommand.
-            IEnumerable results = base.ExecuteSelect(arguments);
+            // command set by SetRecordCountCommand. Mono's SqlDataSourceView refuses a row window
+            // before Selecting is raised, so in Auto mode the base gets the sort alone and the
+            // rewrite reads the window from SelectArguments.
+            SelectArguments = arguments;
+            IEnumerable results = base.ExecuteSelect(Paging == DataPagingMode.Auto ?
+                new DataSourceSelectArguments(arguments.SortExpression) : arguments);
             if (Paging == DataPagingMode.Auto)
                 arguments.TotalRowCount = GetRowCount();
             return results;
         }
 
         #endregion   
+
+        /// <summary>
+        /// The arguments of the select that is running, with the row window the control asked for.
+        /// </summary>
+        protected DataSourceSelectArguments SelectArguments { get; private set; }
      
         /// <summary>
         /// The count command is used once: it is cleared in finally, so a second call without a new

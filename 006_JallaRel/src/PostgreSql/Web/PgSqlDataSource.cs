@@ -292,13 +292,6 @@ namespace JallaRel.PostgreSql.Web
         {
           if (SelectCommandType == SqlDataSourceCommandType.Text)
           {
-            // The count wraps the original text before it is rewritten, so it counts every row,
-            // not one page. For example, "select * from t" becomes "select count(*) from (select *
-            // from t) a".
-            SetRecordCountCommand(new PgSqlCommand(
-              "select count(*) from (" + e.Command.CommandText + ") a",
-              (PgSqlConnection)e.Command.Connection));
-
             // The text is parsed so ORDER BY and LIMIT can be changed structurally. A trailing
             // semicolon in the query is accepted.
             PgSqlSelectStatement s = PgSqlSelectStatement.Parse(
@@ -306,6 +299,13 @@ namespace JallaRel.PostgreSql.Web
               ParserBehavior.AllowTrailingSemicolon |
               ParserBehavior.PreferProcedure |
               ParserBehavior.PreferIdentifier);
+
+            // The count wraps the original text (without its semicolon) before it is rewritten,
+            // so it counts every row, not one page. For example, "select * from t" becomes
+            // "select count(*) from (select * from t) a".
+            SetRecordCountCommand(new PgSqlCommand(
+              "select count(*) from (" + s.ToString() + ") a",
+              (PgSqlConnection)e.Command.Connection));
 
             if (!string.IsNullOrEmpty(e.Arguments.SortExpression))
             {
@@ -319,8 +319,8 @@ namespace JallaRel.PostgreSql.Web
             // The limit is built from the start row index and page size. For example, 20 and 10
             // are passed for the third page of ten rows.
             s.Limit = new PgSqlSelectLimit(
-                e.Arguments.StartRowIndex,
-                e.Arguments.MaximumRows);
+                SelectArguments.StartRowIndex,
+                SelectArguments.MaximumRows);
 
             e.Command.CommandText = s.ToString();
           }
