@@ -14,12 +14,13 @@ namespace JallaRel.Tests
 	public class DataSourceTests
 	{
 		[Fact]
-		public void AutoPagingSelectsTheSortedPageAndCountsAllRows()
+		public void AutoPagingSelectsTheSortedPageAndCountsAllMatchingRows()
 		{
 			TestDatabase.Execute("drop table if exists ds_test_rows; create table ds_test_rows (id int primary key, name text);" +
 				"insert into ds_test_rows select i, 'name ' || to_char(i, 'FM00') from generate_series(1, 25) i");
 			PgSqlDataSource source = new PgSqlDataSource(TestDatabase.ConnectionString,
-				"select id, name from ds_test_rows order by id;");
+				"select id, name from ds_test_rows where id > :min_id order by id;");
+			source.SelectParameters.Add("min_id", TypeCode.Int32, "5");
 			source.DataPagingMode = DataPagingMode.Auto;
 			DataSourceSelectArguments arguments = new DataSourceSelectArguments("name DESC", 10, 5);
 			arguments.RetrieveTotalRowCount = true;
@@ -32,7 +33,7 @@ namespace JallaRel.Tests
 				}
 			});
 			Assert.Equal(new[] { 15, 14, 13, 12, 11 }, ids);
-			Assert.Equal(25, arguments.TotalRowCount);
+			Assert.Equal(20, arguments.TotalRowCount);
 		}
 
 		[Theory]

@@ -302,10 +302,10 @@ namespace JallaRel.PostgreSql.Web
 
             // The count wraps the original text (without its semicolon) before it is rewritten,
             // so it counts every row, not one page. For example, "select * from t" becomes
-            // "select count(*) from (select * from t) a".
-            SetRecordCountCommand(new PgSqlCommand(
-              "select count(*) from (" + s.ToString() + ") a",
-              (PgSqlConnection)e.Command.Connection));
+            // "select count(*) from (select * from t) a". It runs with the select's parameters.
+            PgSqlCommand count = (PgSqlCommand)((PgSqlCommand)e.Command).Clone();
+            count.CommandText = "select count(*) from (" + s.ToString() + ") a";
+            SetRecordCountCommand(count);
 
             if (!string.IsNullOrEmpty(e.Arguments.SortExpression))
             {
