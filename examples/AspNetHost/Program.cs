@@ -10,7 +10,8 @@ namespace AspNetHost
 	/// <summary>
 	/// Does the web server's part for the example site: hosts ASP.NET in-process and prints the
 	/// HTML of one request. Usage: AspNetHost.exe [page] [query], e.g.
-	/// AspNetHost.exe Default.aspx "page=2&amp;sort=name&amp;dir=desc".
+	/// AspNetHost.exe Default.aspx "page=2&amp;sort=name&amp;dir=desc". Further page and query
+	/// pairs are requested in turn, with the cookies the earlier responses set (as a browser would).
 	/// </summary>
 	public static class Program
 	{
@@ -22,6 +23,10 @@ namespace AspNetHost
 			Host host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", siteDir);
 			host.CreateExampleTables();
 			Console.WriteLine(host.Process(page, query));
+			for (int i = 2; i < args.Length; i += 2)
+			{
+				Console.WriteLine(host.Process(args[i], i + 1 < args.Length ? args[i + 1] : ""));
+			}
 			return 0;
 		}
 	}
@@ -55,12 +60,65 @@ namespace AspNetHost
 			}
 		}
 
+		/// <summary>
+		/// The cookies set by the responses so far, as a Cookie request header.
+		/// </summary>
+		private string cookies = "";
+
 		public string Process(string page, string query)
 		{
 			StringWriter writer = new StringWriter();
-			HttpRuntime.ProcessRequest(new SimpleWorkerRequest(page, query, writer));
+			CookieWorkerRequest request = new CookieWorkerRequest(page, query, writer, cookies);
+			HttpRuntime.ProcessRequest(request);
+			cookies = request.Cookies;
 			writer.Flush();
 			return writer.ToString();
+		}
+
+		/// <summary>
+		/// Sends the cookies it is given and adds the ones the response sets.
+		/// </summary>
+		private class CookieWorkerRequest : SimpleWorkerRequest
+		{
+			public string Cookies { get; private set; }
+
+			public CookieWorkerRequest(string page, string query, TextWriter output, string cookies)
+				: base(page, query, output)
+			{
+				Cookies = cookies;
+			}
+
+			public override string GetKnownRequestHeader(int index)
+			{
+				return index == HeaderCookie ? Cookies : base.GetKnownRequestHeader(index);
+			}
+
+			public override void SendKnownResponseHeader(int index, string value)
+			{
+				if (index == HeaderSetCookie)
+					AddCookie(value);
+				base.SendKnownResponseHeader(index, value);
+			}
+
+			public override void SendUnknownResponseHeader(string name, string value)
+			{
+				if (string.Equals(name, "Set-Cookie", StringComparison.OrdinalIgnoreCase))
+					AddCookie(value);
+				base.SendUnknownResponseHeader(name, value);
+			}
+
+			private void AddCookie(string setCookie)
+			{
+				string pair = setCookie.Split(';')[0];
+				string name = pair.Split('=')[0] + "=";
+				string kept = "";
+				foreach (string cookie in Cookies.Split(new[] { "; " }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					if (!cookie.StartsWith(name, StringComparison.Ordinal))
+						kept += cookie + "; ";
+				}
+				Cookies = kept + pair;
+			}
 		}
 	}
 }
