@@ -173,13 +173,36 @@ namespace JallaRel.Tests
 			Assert.Single(profiles.GetAllProfiles(System.Web.Profile.ProfileAuthenticationOption.All, 0, 10, out total));
 		}
 
-		private static SettingsPropertyCollection ProfileProperties()
+		[Fact]
+		public void MembershipTakesOverAnonymousProfileUser()
+		{
+			PgSqlProfileProvider profiles = new PgSqlProfileProvider();
+			profiles.Initialize("profiles", Config());
+			SettingsContext context = new SettingsContext();
+			context["UserName"] = "jack";
+			context["IsAuthenticated"] = false;
+			SettingsPropertyValueCollection values = new SettingsPropertyValueCollection();
+			foreach (SettingsProperty property in ProfileProperties(true))
+			{
+				values.Add(new SettingsPropertyValue(property));
+			}
+			values["Colour"].PropertyValue = "blue";
+			profiles.SetPropertyValues(context, values);
+
+			MembershipCreateStatus status;
+			Membership().CreateUser("jack", "secret12", "jack@example.org", null, null, true, null, out status);
+			Assert.Equal(MembershipCreateStatus.Success, status);
+			context["IsAuthenticated"] = true;
+			Assert.Equal("blue", profiles.GetPropertyValues(context, ProfileProperties())["Colour"].PropertyValue);
+		}
+
+		private static SettingsPropertyCollection ProfileProperties(bool allowAnonymous = false)
 		{
 			SettingsPropertyCollection properties = new SettingsPropertyCollection();
 			foreach (SettingsProperty property in new[] { new SettingsProperty("Colour") { PropertyType = typeof(string), DefaultValue = "" }, new SettingsProperty("Visits") { PropertyType = typeof(int), DefaultValue = "0" } })
 			{
 				property.SerializeAs = SettingsSerializeAs.String;
-				property.Attributes["AllowAnonymous"] = false;
+				property.Attributes["AllowAnonymous"] = allowAnonymous;
 				properties.Add(property);
 			}
 			return properties;
@@ -277,13 +300,20 @@ namespace JallaRel.Tests
 			PgSqlSiteMapProvider provider = new PgSqlSiteMapProvider();
 			provider.Initialize("sitemap", Config());
 
-			SiteMapNode root = provider.RootNode;
-			Assert.Equal("Home", root.Title);
-			Assert.Equal(2, root.ChildNodes.Count);
-			SiteMapNode users = root.ChildNodes[0].Title == "Users" ? root.ChildNodes[0] : root.ChildNodes[1];
-			Assert.Equal(new[] { "Admins", "Editors" }, users.Roles);
-			Assert.Equal("Roles", users.ChildNodes[0].Title);
-			Assert.Same(users, users.ChildNodes[0].ParentNode);
+			try
+			{
+				SiteMapNode root = provider.RootNode;
+				Assert.Equal("Home", root.Title);
+				Assert.Equal(2, root.ChildNodes.Count);
+				SiteMapNode users = root.ChildNodes[0].Title == "Users" ? root.ChildNodes[0] : root.ChildNodes[1];
+				Assert.Equal(new[] { "Admins", "Editors" }, users.Roles);
+				Assert.Equal("Roles", users.ChildNodes[0].Title);
+				Assert.Same(users, users.ChildNodes[0].ParentNode);
+			}
+			finally
+			{
+				HttpContext.Current = null;
+			}
 		}
 
 		private class TestEvent : WebBaseEvent
