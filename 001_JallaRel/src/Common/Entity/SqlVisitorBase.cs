@@ -279,7 +279,6 @@ namespace JallaRel.Common.Entity
         /// </summary>
         protected string GenerateSql(DbQueryCommandTree tree, out List<string> columnTypes)
         {
-            ((DbCommandTree)tree).Validate();
             SqlFragment result;
             DbQueryCommandTree queryTree = tree;
             SelectStack = new Stack<SqlNode>();
@@ -659,23 +658,23 @@ namespace JallaRel.Common.Entity
             switch (((DbExpression)expression).ExpressionKind)
             {
                 case DbExpressionKind.Plus:
-                    return this.TranslateBinary(" + ", ((DbNaryExpression)expression).Arguments[0], ((DbNaryExpression)expression).Arguments[1]);
+                    return this.TranslateBinary(" + ", expression.Arguments[0], expression.Arguments[1]);
                 case DbExpressionKind.UnaryMinus:
                     {
                         SqlStringBuilder builder = new SqlStringBuilder();
                         builder.Append(" -(");
-                        builder.Append(((DbNaryExpression)expression).Arguments[0].Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                        builder.Append(expression.Arguments[0].Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
                         builder.Append(")");
                         return builder;
                     }
                 case DbExpressionKind.Minus:
-                    return this.TranslateBinary(" - ", ((DbNaryExpression)expression).Arguments[0], ((DbNaryExpression)expression).Arguments[1]);
+                    return this.TranslateBinary(" - ", expression.Arguments[0], expression.Arguments[1]);
                 case DbExpressionKind.Modulo:
-                    return this.TranslateBinary(" % ", ((DbNaryExpression)expression).Arguments[0], ((DbNaryExpression)expression).Arguments[1]);
+                    return this.TranslateBinary(" % ", expression.Arguments[0], expression.Arguments[1]);
                 case DbExpressionKind.Multiply:
-                    return this.TranslateBinary(" * ", ((DbNaryExpression)expression).Arguments[0], ((DbNaryExpression)expression).Arguments[1]);
+                    return this.TranslateBinary(" * ", expression.Arguments[0], expression.Arguments[1]);
                 case DbExpressionKind.Divide:
-                    return this.TranslateBinary(" / ", ((DbNaryExpression)expression).Arguments[0], ((DbNaryExpression)expression).Arguments[1]);
+                    return this.TranslateBinary(" / ", expression.Arguments[0], expression.Arguments[1]);
             }
             throw new Exception();
         }
@@ -851,10 +850,6 @@ namespace JallaRel.Common.Entity
 
         public override SqlFragment Visit(DbFunctionExpression expression)
         {
-            if (expression.IsLambda)
-            {
-                throw new NotSupportedException();
-            }
             SqlStringBuilder builder = new SqlStringBuilder();
             // A registered translator takes precedence over an alias, and an alias takes
             // precedence over the plain function name. Both dictionaries are looked up by the
@@ -1730,6 +1725,11 @@ namespace JallaRel.Common.Entity
                 defaultType = this.GetPrimitiveTypeUsage(PrimitiveTypeKind.Int64);
             }
             return defaultType;
+        }
+
+        private TypeUsage GetPrimitiveTypeUsage(PrimitiveTypeKind kind)
+        {
+            return TypeUsage.CreateDefaultTypeUsage(PrimitiveType.GetEdmPrimitiveType(kind));
         }
 
         /// <summary>

@@ -10,12 +10,15 @@ namespace JallaRel.PostgreSql.Entity
 {
     #region PgSqlSqlGenerator
 
-    class PgSqlSqlGenerator : JallaRel.Common.Entity.SqlVisitorBase
+    partial class PgSqlSqlGenerator : JallaRel.Common.Entity.SqlVisitorBase
     {
         #region Nested type: PgSqlCommandResult
 
         class PgSqlCommandResult : CommandWrapper, ICloneable
         {
+            // The marker that CreateReader counts in CommandText.
+            private readonly string bw;
+
             public PgSqlCommandResult(DbCommand command, List<string> columnNames)
                 : base(command, columnNames)
             {

@@ -18,21 +18,21 @@ namespace JallaRel.PostgreSql.Entity
         /// </summary>
         protected override void InitializeFunctionHandlers()
         {
-            _methodNameToPrototypeMap = new Dictionary<string, string>();
-            _methodNameToPrototypeMap.Add("tolower", "lower");
-            _methodNameToPrototypeMap.Add("toupper", "upper");
+            FunctionAliases = new Dictionary<string, string>();
+            FunctionAliases.Add("tolower", "lower");
+            FunctionAliases.Add("toupper", "upper");
 
-            _methodNameToVisitor = new Dictionary<string, FunctionTranslator>();
-            _methodNameToVisitor.Add("right", HandleRightFunction);
-            _methodNameToVisitor.Add("indexof", HandleIndexOfFunction);
-            _methodNameToVisitor.Add("currentdatetime", HandleCurrentDateTimeFunction);
-            _methodNameToVisitor.Add("currentutcdatetime", HandleCurrentUtcDateTimeFunction);
-            _methodNameToVisitor.Add("day", HandleDayFunction);
-            _methodNameToVisitor.Add("bitwiseand", this.HandleBitwiseAndFunction);
-            _methodNameToVisitor.Add("bitwiseor", this.HandleBitwiseOrFunction);
-            _methodNameToVisitor.Add("bitwisexor", this.HandleBitwiseXorFunction);
-            _methodNameToVisitor.Add("bitwisenot", this.HandleBitwiseNotFunction);
-            _methodNameToVisitor.Add("concat", this.HandleConcatFunction);
+            FunctionTranslators = new Dictionary<string, FunctionTranslator>();
+            FunctionTranslators.Add("right", HandleRightFunction);
+            FunctionTranslators.Add("indexof", HandleIndexOfFunction);
+            FunctionTranslators.Add("currentdatetime", HandleCurrentDateTimeFunction);
+            FunctionTranslators.Add("currentutcdatetime", HandleCurrentUtcDateTimeFunction);
+            FunctionTranslators.Add("day", HandleDayFunction);
+            FunctionTranslators.Add("bitwiseand", this.HandleBitwiseAndFunction);
+            FunctionTranslators.Add("bitwiseor", this.HandleBitwiseOrFunction);
+            FunctionTranslators.Add("bitwisexor", this.HandleBitwiseXorFunction);
+            FunctionTranslators.Add("bitwisenot", this.HandleBitwiseNotFunction);
+            FunctionTranslators.Add("concat", this.HandleConcatFunction);
         }
 
         internal static DbCommand BuildCommand(DbCommandTree commandTree, DbConnection connection)
@@ -58,7 +58,7 @@ namespace JallaRel.PostgreSql.Entity
                     PgSqlParameter parameter = new PgSqlParameter();
                     // Query parameters come from the tree's parameter list so their types match
                     // what the generated SQL refers to.
-                    SqlVisitorBase.CreateDbParameter(parameter, constant);
+                    SqlVisitorBase.BindParameter(parameter, constant);
                     command.Parameters.Add(parameter);
                 }
 
@@ -123,7 +123,7 @@ namespace JallaRel.PostgreSql.Entity
                     DateTime dateValue = (DateTime)e.Value;
                     // Invariant culture and a fixed pattern give e.g. '2010-03-05 14:07:09'
                     // whatever the thread culture; fractions of a second are dropped.
-                    result.Append(AppendQuotedString(dateValue.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
+                    result.Append(QuoteString(dateValue.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
                     result.Append(" AS ");
                     // The EDM name DateTime has no PostgreSQL type of that name, so it is cast to
                     // TimeStamp; other names are passed through.
@@ -139,9 +139,9 @@ namespace JallaRel.PostgreSql.Entity
         {
             // The argument is assumed to yield a PgSqlStatementWithDistinct; any other fragment
             // makes the cast throw.
-            PgSqlStatementWithDistinct result = (PgSqlStatementWithDistinct)base.VisitExpression(e.Argument, false);
+            PgSqlStatementWithDistinct result = (PgSqlStatementWithDistinct)base.TranslateSourceExpression(e.Argument, false);
             // LIMIT only: the offset slot stays null.
-            result.Append(new LimitWrapper(null, GetLimitValue(e.Limit)));
+            result.Append(new LimitWrapper(null, TranslateExpression(e.Limit)));
 
             return result;
         }
@@ -149,27 +149,27 @@ namespace JallaRel.PostgreSql.Entity
         public override SqlFragment Visit(DbSkipExpression e)
         {
             SqlSourceFragment parent;
-            PgSqlStatementWithDistinct result = (PgSqlStatementWithDistinct)VisitExpressionEnsureSqlStatement(e.Input.Expression, e.Input.VariableName, e.Input.VariableType, out parent);
+            PgSqlStatementWithDistinct result = (PgSqlStatementWithDistinct)AliasSourceExpression(e.Input.Expression, e.Input.VariableName, e.Input.VariableType, out parent);
             // Skip needs its own statement; if the current one cannot take another clause here it
             // is wrapped as a subquery first.
-            if (!base.IsNestedStatementAllowed(result, e.ExpressionKind))
+            if (!base.CanFlatten(result, e.ExpressionKind))
             {
-                result = (PgSqlStatementWithDistinct)Wrap(result, e.Input.VariableName, e.Input.VariableType, out parent);
+                result = (PgSqlStatementWithDistinct)AliasSource(result, e.Input.VariableName, e.Input.VariableType, out parent);
             }
 
             // OFFSET only: the limit slot stays null, so a following limit can fill it.
-            result.Append(new LimitWrapper(GetLimitValue(e.Count), null));
+            result.Append(new LimitWrapper(TranslateExpression(e.Count), null));
             return result;
         }
 
-        protected override SqlNode CreateSubqueryStatement()
+        protected override SqlNode CreateStatement()
         {
             // Subqueries use the PostgreSQL statement class so limit and offset clauses can be
             // added to them.
             return new PgSqlStatementWithDistinct();
         }
 
-        internal override string AppendQuotedIdentifier(string ident)
+        internal override string QuoteIdentifier(string ident)
         {
             return IdentifierUtils.FormatIdentifier(ident);
         }
@@ -179,7 +179,7 @@ namespace JallaRel.PostgreSql.Entity
         /// </summary>
         /// <param name="type">TypeUsage representing the primitive type (e.g. varchar(128), numeric(18,4))</param>
         /// <remarks>The argument must represent a valid store primitive type with valid facet values.</remarks>
-        protected override void AppendPrimitiveType(SqlStringBuilder sql, object value, TypeUsage type)
+        protected override void AppendTypedValue(SqlStringBuilder sql, object value, TypeUsage type)
         {
             // The type must be primitive; any other EdmType makes this cast throw.
             PrimitiveType sourceType = (PrimitiveType)type.EdmType;
