@@ -157,6 +157,14 @@ namespace JallaRel.PostgreSql.Entity
                 result = (PgSqlStatementWithDistinct)AliasSource(result, e.Input.VariableName, e.Input.VariableType, out parent);
             }
 
+            // The input is named by its variable and ordered by the skip's own sort keys.
+            SelectStack.Push(result);
+            Symbols.EnterScope();
+            AddSymbolAlias(result, e.Input.VariableName, parent);
+            AppendSortClauses(result.GetOrderBy(), e.SortOrder);
+            Symbols.ExitScope();
+            SelectStack.Pop();
+
             // OFFSET only: the limit slot stays null, so a following limit can fill it.
             result.Append(new LimitWrapper(TranslateExpression(e.Count), null));
             return result;
