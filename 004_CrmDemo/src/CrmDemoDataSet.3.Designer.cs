@@ -38,72 +38,72 @@ namespace CrmDemo {
                 this.SelectCommand.CommandType = System.Data.CommandType.Text;
                 this.InsertCommand = new global::JallaRel.PostgreSql.PgSqlCommand(@"INSERT INTO ""testdb"".""public"".""order details"" (""orderid"", ""productid"", ""price"", ""quantity"") VALUES (:p1, :p2, :p3, :p4)", this.Connection);
                 this.InsertCommand.CommandType = System.Data.CommandType.Text;
-                global::JallaRel.PostgreSql.PgSqlParameter param = InsertCommand.Parameters.Add(":p1", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "orderid");
+                global::JallaRel.PostgreSql.PgSqlParameter param = InsertCommand.Parameters.Add(":p1", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "orderid");
                 param.SourceVersion = System.Data.DataRowVersion.Current;
                 param.IsNullable = false;
-                param = InsertCommand.Parameters.Add(":p2", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "productid");
+                param = InsertCommand.Parameters.Add(":p2", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "productid");
                 param.SourceVersion = System.Data.DataRowVersion.Current;
                 param.IsNullable = false;
-                param = InsertCommand.Parameters.Add(":p3", global::JallaRel.PostgreSql.PgSqlDbType.Money, 0, "price");
+                param = InsertCommand.Parameters.Add(":p3", global::JallaRel.PostgreSql.PgSqlType.Money, 0, "price");
                 param.SourceVersion = System.Data.DataRowVersion.Current;
                 param.IsNullable = false;
-                param = InsertCommand.Parameters.Add(":p4", global::JallaRel.PostgreSql.PgSqlDbType.Double, 0, "quantity");
+                param = InsertCommand.Parameters.Add(":p4", global::JallaRel.PostgreSql.PgSqlType.Double, 0, "quantity");
                 param.SourceVersion = System.Data.DataRowVersion.Current;
                 param.IsNullable = false;
                 this.UpdateCommand = new global::JallaRel.PostgreSql.PgSqlCommand(@"UPDATE ""testdb"".""public"".""order details"" SET ""orderid"" = :orderid, ""productid"" = :productid, ""price"" = :price, ""quantity"" = :quantity WHERE ((""orderid"" = :Original_orderid) AND (""productid"" = :Original_productid) AND ((:IsNull_price = 1 AND ""price"" IS NULL) OR (""price"" = :Original_price)) AND ((:IsNull_quantity = 1 AND ""quantity"" IS NULL) OR (""quantity"" = :Original_quantity)))", this.Connection);
                 this.UpdateCommand.CommandType = System.Data.CommandType.Text;
-                param = UpdateCommand.Parameters.Add(":orderid", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "orderid");
+                param = UpdateCommand.Parameters.Add(":orderid", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "orderid");
                 param.SourceVersion = System.Data.DataRowVersion.Current;
                 param.IsNullable = false;
-                param = UpdateCommand.Parameters.Add(":productid", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "productid");
+                param = UpdateCommand.Parameters.Add(":productid", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "productid");
                 param.SourceVersion = System.Data.DataRowVersion.Current;
                 param.IsNullable = false;
-                param = UpdateCommand.Parameters.Add(":price", global::JallaRel.PostgreSql.PgSqlDbType.Money, 0, "price");
+                param = UpdateCommand.Parameters.Add(":price", global::JallaRel.PostgreSql.PgSqlType.Money, 0, "price");
                 param.SourceVersion = System.Data.DataRowVersion.Current;
                 param.IsNullable = false;
-                param = UpdateCommand.Parameters.Add(":quantity", global::JallaRel.PostgreSql.PgSqlDbType.Double, 0, "quantity");
+                param = UpdateCommand.Parameters.Add(":quantity", global::JallaRel.PostgreSql.PgSqlType.Double, 0, "quantity");
                 param.SourceVersion = System.Data.DataRowVersion.Current;
                 param.IsNullable = false;
-                param = UpdateCommand.Parameters.Add(":Original_orderid", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "orderid");
+                param = UpdateCommand.Parameters.Add(":Original_orderid", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "orderid");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.IsNullable = false;
-                param = UpdateCommand.Parameters.Add(":Original_productid", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "productid");
+                param = UpdateCommand.Parameters.Add(":Original_productid", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "productid");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.IsNullable = false;
-                param = UpdateCommand.Parameters.Add(":IsNull_price", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "price");
+                param = UpdateCommand.Parameters.Add(":IsNull_price", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "price");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.SourceColumnNullMapping = true;
                 param.IsNullable = false;
-                param = UpdateCommand.Parameters.Add(":Original_price", global::JallaRel.PostgreSql.PgSqlDbType.Money, 0, "price");
+                param = UpdateCommand.Parameters.Add(":Original_price", global::JallaRel.PostgreSql.PgSqlType.Money, 0, "price");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.IsNullable = false;
-                param = UpdateCommand.Parameters.Add(":IsNull_quantity", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "quantity");
+                param = UpdateCommand.Parameters.Add(":IsNull_quantity", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "quantity");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.SourceColumnNullMapping = true;
                 param.IsNullable = false;
-                param = UpdateCommand.Parameters.Add(":Original_quantity", global::JallaRel.PostgreSql.PgSqlDbType.Double, 0, "quantity");
+                param = UpdateCommand.Parameters.Add(":Original_quantity", global::JallaRel.PostgreSql.PgSqlType.Double, 0, "quantity");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.IsNullable = false;
                 this.DeleteCommand = new global::JallaRel.PostgreSql.PgSqlCommand(@"DELETE FROM ""testdb"".""public"".""order details"" WHERE ((""orderid"" = :Original_orderid) AND (""productid"" = :Original_productid) AND ((:IsNull_price = 1 AND ""price"" IS NULL) OR (""price"" = :Original_price)) AND ((:IsNull_quantity = 1 AND ""quantity"" IS NULL) OR (""quantity"" = :Original_quantity)))", this.Connection);
                 this.DeleteCommand.CommandType = System.Data.CommandType.Text;
-                param = DeleteCommand.Parameters.Add(":Original_orderid", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "orderid");
+                param = DeleteCommand.Parameters.Add(":Original_orderid", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "orderid");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.IsNullable = false;
-                param = DeleteCommand.Parameters.Add(":Original_productid", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "productid");
+                param = DeleteCommand.Parameters.Add(":Original_productid", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "productid");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.IsNullable = false;
-                param = DeleteCommand.Parameters.Add(":IsNull_price", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "price");
-                param.SourceVersion = System.Data.DataRowVersion.Original;
-                param.SourceColumnNullMapping = true;
-                param.IsNullable = false;
-                param = DeleteCommand.Parameters.Add(":Original_price", global::JallaRel.PostgreSql.PgSqlDbType.Money, 0, "price");
-                param.SourceVersion = System.Data.DataRowVersion.Original;
-                param.IsNullable = false;
-                param = DeleteCommand.Parameters.Add(":IsNull_quantity", global::JallaRel.PostgreSql.PgSqlDbType.Integer, 0, "quantity");
+                param = DeleteCommand.Parameters.Add(":IsNull_price", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "price");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.SourceColumnNullMapping = true;
                 param.IsNullable = false;
-                param = DeleteCommand.Parameters.Add(":Original_quantity", global::JallaRel.PostgreSql.PgSqlDbType.Double, 0, "quantity");
+                param = DeleteCommand.Parameters.Add(":Original_price", global::JallaRel.PostgreSql.PgSqlType.Money, 0, "price");
+                param.SourceVersion = System.Data.DataRowVersion.Original;
+                param.IsNullable = false;
+                param = DeleteCommand.Parameters.Add(":IsNull_quantity", global::JallaRel.PostgreSql.PgSqlType.Integer, 0, "quantity");
+                param.SourceVersion = System.Data.DataRowVersion.Original;
+                param.SourceColumnNullMapping = true;
+                param.IsNullable = false;
+                param = DeleteCommand.Parameters.Add(":Original_quantity", global::JallaRel.PostgreSql.PgSqlType.Double, 0, "quantity");
                 param.SourceVersion = System.Data.DataRowVersion.Original;
                 param.IsNullable = false;
                 this.TableMapping.DataSetTable = "Order_Details";
@@ -145,8 +145,8 @@ namespace CrmDemo {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.15.0")]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.h != null)) {
-                    this.h(this, new Order_DetailsRowChangeEvent(((Order_DetailsRow)(e.Row)), e.Action));
+                if ((this.Order_DetailsRowChangedEvent != null)) {
+                    this.Order_DetailsRowChangedEvent(this, new Order_DetailsRowChangeEvent(((Order_DetailsRow)(e.Row)), e.Action));
                 }
             }
 
@@ -154,8 +154,8 @@ namespace CrmDemo {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.15.0")]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.g != null)) {
-                    this.g(this, new Order_DetailsRowChangeEvent(((Order_DetailsRow)(e.Row)), e.Action));
+                if ((this.Order_DetailsRowChangingEvent != null)) {
+                    this.Order_DetailsRowChangingEvent(this, new Order_DetailsRowChangeEvent(((Order_DetailsRow)(e.Row)), e.Action));
                 }
             }
 
@@ -163,8 +163,8 @@ namespace CrmDemo {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.15.0")]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.j != null)) {
-                    this.j(this, new Order_DetailsRowChangeEvent(((Order_DetailsRow)(e.Row)), e.Action));
+                if ((this.Order_DetailsRowDeletedEvent != null)) {
+                    this.Order_DetailsRowDeletedEvent(this, new Order_DetailsRowChangeEvent(((Order_DetailsRow)(e.Row)), e.Action));
                 }
             }
 
@@ -172,8 +172,8 @@ namespace CrmDemo {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.15.0")]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.i != null)) {
-                    this.i(this, new Order_DetailsRowChangeEvent(((Order_DetailsRow)(e.Row)), e.Action));
+                if ((this.Order_DetailsRowDeletingEvent != null)) {
+                    this.Order_DetailsRowDeletingEvent(this, new Order_DetailsRowChangeEvent(((Order_DetailsRow)(e.Row)), e.Action));
                 }
             }
 

@@ -619,7 +619,7 @@ namespace CrmDemo {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public ProductCategoriesDataTable() : 
-                    this(null) {
+                    this(((global::JallaRel.PostgreSql.PgSqlConnection)(null))) {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

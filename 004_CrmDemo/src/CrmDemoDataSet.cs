@@ -324,32 +324,32 @@ namespace CrmDemo {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.t != null)) {
-                    this.t(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
+                if ((this.productCategoriesRowChangingEventHandler != null)) {
+                    this.productCategoriesRowChangingEventHandler(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.s != null)) {
-                    this.s(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
+                if ((this.productCategoriesRowChangeEventHandler != null)) {
+                    this.productCategoriesRowChangeEventHandler(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.v != null)) {
-                    this.v(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
+                if ((this.productCategoriesRowDeletingEventHandler != null)) {
+                    this.productCategoriesRowDeletingEventHandler(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.u != null)) {
-                    this.u(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
+                if ((this.productCategoriesRowDeletedEventHandler != null)) {
+                    this.productCategoriesRowDeletedEventHandler(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
                 }
             }
             
@@ -608,13 +608,13 @@ namespace CrmDemo {
             
             private global::System.Data.DataColumn columndiscontinuedprice;
             
-            private ProductsRowChangeEventHandler ProductsRowChanging;
+            private ProductsRowChangeEventHandler w;
             
-            private ProductsRowChangeEventHandler ProductsRowChanged;
+            private ProductsRowChangeEventHandler x;
             
-            private ProductsRowChangeEventHandler ProductsRowDeleting;
+            private ProductsRowChangeEventHandler y;
             
-            private ProductsRowChangeEventHandler ProductsRowDeleted;
+            private ProductsRowChangeEventHandler z;
 
             /// <summary>
             /// Starts with a null connection. The commands built in InitClass have no connection

@@ -186,6 +186,16 @@ namespace JallaRel.PostgreSql
 			return value;
 		}
 
+		public PgSqlParameter Add(string parameterName, PgSqlType type, int size, string sourceColumn)
+		{
+			PgSqlParameter parameter = new PgSqlParameter();
+			parameter.ParameterName = parameterName;
+			parameter.PgSqlType = type;
+			parameter.Size = size;
+			parameter.SourceColumn = sourceColumn;
+			return Add(parameter);
+		}
+
 		public override void AddRange(Array values)
 		{
 			foreach (object value in values)
