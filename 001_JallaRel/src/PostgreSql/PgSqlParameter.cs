@@ -111,6 +111,11 @@ namespace JallaRel.PostgreSql
 				parameter.DbType = dbType;
 			}
 			parameter.Value = Value ?? DBNull.Value;
+			if (pgSqlTypeSet && pgSqlType == PgSqlType.Double && Value is decimal)
+			{
+				// a decimal column sent as double precision
+				parameter.Value = (double)(decimal)Value;
+			}
 			return parameter;
 		}
 
