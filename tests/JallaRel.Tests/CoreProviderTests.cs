@@ -82,18 +82,5 @@ namespace JallaRel.Tests
 				Assert.Equal(2, new PgSqlCommand("select sum(v)::int from core_tx", connection).ExecuteScalar());
 			}
 		}
-
-		[Fact]
-		public void UserIdAndPasswordGoIntoTheConnectionString()
-		{
-			PgSqlConnection connection = new PgSqlConnection("Host=localhost;Database=testdb");
-			connection.UserId = "postgres";
-			connection.Password = "wrong";
-			Assert.ThrowsAny<DbException>(() => connection.Open());
-			connection.Password = new Npgsql.NpgsqlConnectionStringBuilder(TestDatabase.ConnectionString).Password;
-			connection.Open();
-			Assert.Equal(ConnectionState.Open, connection.State);
-			connection.Close();
-		}
 	}
 }

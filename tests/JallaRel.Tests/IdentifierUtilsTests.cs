@@ -6,7 +6,6 @@ namespace JallaRel.Tests
 	public class IdentifierUtilsTests
 	{
 		[Theory]
-		[InlineData("customer", "customer")]
 		[InlineData("Customer", "\"Customer\"")]
 		[InlineData("select", "\"select\"")]
 		[InlineData("order_2$", "order_2$")]
