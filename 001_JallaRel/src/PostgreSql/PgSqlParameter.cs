@@ -111,6 +111,11 @@ namespace JallaRel.PostgreSql
 				parameter.DbType = dbType;
 			}
 			parameter.Value = Value ?? DBNull.Value;
+			if (pgSqlTypeSet && pgSqlType == PgSqlType.Double && Value is decimal)
+			{
+				// a decimal column sent as double precision
+				parameter.Value = (double)(decimal)Value;
+			}
 			return parameter;
 		}
 
@@ -184,6 +189,16 @@ namespace JallaRel.PostgreSql
 		{
 			items.Add(value);
 			return value;
+		}
+
+		public PgSqlParameter Add(string parameterName, PgSqlType type, int size, string sourceColumn)
+		{
+			PgSqlParameter parameter = new PgSqlParameter();
+			parameter.ParameterName = parameterName;
+			parameter.PgSqlType = type;
+			parameter.Size = size;
+			parameter.SourceColumn = sourceColumn;
+			return Add(parameter);
 		}
 
 		public override void AddRange(Array values)
