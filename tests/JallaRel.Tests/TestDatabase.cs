@@ -1,6 +1,10 @@
 using System;
 using JallaRel.PostgreSql;
 
+// The tests share one database, and Mono reads the configured provider factories unsafely when
+// several threads first ask at once: the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace JallaRel.Tests
 {
 	/// <summary>
