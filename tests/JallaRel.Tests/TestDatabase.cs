@@ -1,8 +1,8 @@
 using System;
 using JallaRel.PostgreSql;
 
-// The tests share one database, and Mono reads the configured provider factories unsafely when
-// several threads first ask at once: the test classes run one after another.
+// The tests share one database and the process's configuration, which Mono's System.Web takes over
+// once it is read (see WebProviderTests): the test classes run one after another.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace JallaRel.Tests

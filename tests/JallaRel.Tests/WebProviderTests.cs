@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.Configuration.Provider;
+using System.Data.Common;
 using System.IO;
 using System.Web;
 using System.Web.Management;
@@ -23,6 +24,10 @@ namespace JallaRel.Tests
 	{
 		static WebProviderTests()
 		{
+			// Once Mono's System.Web has read its configuration, every later configuration read of
+			// the process comes from the web configuration: the factories that the test project's
+			// App.config registers are read first.
+			DbProviderFactories.GetFactoryClasses();
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(dir, "006_JallaRel", "sql")))
 			{
