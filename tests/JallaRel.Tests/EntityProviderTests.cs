@@ -246,7 +246,10 @@ namespace JallaRel.Tests
 			Assert.Equal(100, storeString.Facets["MaxLength"].Value);
 			TypeUsage storeDouble = manifest.GetStoreType(TypeUsage.CreateDefaultTypeUsage(PrimitiveType.GetEdmPrimitiveType(PrimitiveTypeKind.Double)));
 			Assert.Equal("float", storeDouble.EdmType.Name);
-			Assert.Throws<NotSupportedException>(() => manifest.GetStoreType(TypeUsage.CreateDefaultTypeUsage(PrimitiveType.GetEdmPrimitiveType(PrimitiveTypeKind.Guid))));
+			TypeUsage storeGuid = manifest.GetStoreType(TypeUsage.CreateDefaultTypeUsage(PrimitiveType.GetEdmPrimitiveType(PrimitiveTypeKind.Guid)));
+			Assert.Equal(PrimitiveTypeKind.Guid, ((PrimitiveType)manifest.GetEdmType(storeGuid).EdmType).PrimitiveTypeKind);
+			TypeUsage storeUnbounded = manifest.GetStoreType(TypeUsage.CreateStringTypeUsage(PrimitiveType.GetEdmPrimitiveType(PrimitiveTypeKind.String), true, false));
+			Assert.Equal("text", storeUnbounded.EdmType.Name);
 		}
 
 		[Fact]

@@ -13,6 +13,7 @@ namespace JallaRel.Tests
 		[InlineData("a b", "\"a b\"")]
 		[InlineData(" x", "\" x\"")]
 		[InlineData("a\"b", "\"a\"\"b\"")]
+		[InlineData("\"Customer\"", "\"Customer\"")]
 		public void FormatIdentifierQuotesOnlyWhatNeedsIt(string name, string expected)
 		{
 			Assert.Equal(expected, IdentifierUtils.FormatIdentifier(name));

@@ -91,8 +91,9 @@ namespace JallaRel.PostgreSql
 				// Embedded double quotes are doubled, so a"b becomes "a""b".
 				return "\"" + name.Replace("\"", "\"\"") + "\"";
 			}
-			// Unquoted names are lowercased to match how the server folds them.
-			return name.ToLower();
+			// Unquoted names are lowercased to match how the server folds them; quoted names keep
+			// their case.
+			return IsQuoted(name) ? name : name.ToLower();
 		}
 
 		public static string NormalizeTypeName(string typeName)
@@ -107,7 +108,7 @@ namespace JallaRel.PostgreSql
 				case "int8":
 					return "bigint";
 				case "float4":
-					return "float";
+					return "real";
 				case "float8":
 					return "double precision";
 				case "bool":

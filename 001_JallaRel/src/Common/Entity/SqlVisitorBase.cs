@@ -141,7 +141,7 @@ namespace JallaRel.Common.Entity
         protected List<SqlSourceFragment> GetSelectList(SqlNode statement)
         {
             List<SqlSourceFragment> columnList = new List<SqlSourceFragment>();
-            Dictionary<string, SqlSourceFragment> columnDictionary = new Dictionary<string, SqlSourceFragment>(StringComparer.CurrentCultureIgnoreCase);
+            Dictionary<string, SqlSourceFragment> columnDictionary = new Dictionary<string, SqlSourceFragment>(StringComparer.OrdinalIgnoreCase);
             string separator = "";
             // Starts with a comma when the select already has entries, so the new columns follow
             // them.
@@ -320,8 +320,10 @@ namespace JallaRel.Common.Entity
             MetadataProperty property;
             string definingQuery = null;
 
-            entitySet.MetadataProperties.TryGetValue("DefiningQuery", false, out property);
-            definingQuery = property.Value as string;
+            if (entitySet.MetadataProperties.TryGetValue("DefiningQuery", false, out property))
+            {
+                definingQuery = property.Value as string;
+            }
             if (!string.IsNullOrEmpty(definingQuery))
             {
                 builder.Append("(");
@@ -1366,7 +1368,7 @@ namespace JallaRel.Common.Entity
             {
                 builder.Append(" SELECT");
                 this.AppendTypedValue(builder, "null", collectionType.TypeUsage);
-                builder.Append(") AS X FROM (SELECT 1) AS Y WHERE 1=0");
+                builder.Append(" AS X FROM (SELECT 1) AS Y WHERE 1=0");
             }
             foreach (DbExpression argument in expression.Arguments)
             {

@@ -122,8 +122,9 @@ namespace JallaRel.PostgreSql.Entity
                     result.Append("CAST(");
                     DateTime dateValue = (DateTime)e.Value;
                     // Invariant culture and a fixed pattern give e.g. '2010-03-05 14:07:09'
-                    // whatever the thread culture; fractions of a second are dropped.
-                    result.Append(QuoteString(dateValue.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
+                    // whatever the thread culture; fractions of a second follow down to
+                    // microseconds, e.g. '2010-03-05 14:07:09.25'.
+                    result.Append(QuoteString(dateValue.ToString("yyyy-MM-dd HH:mm:ss.FFFFFF", System.Globalization.CultureInfo.InvariantCulture)));
                     result.Append(" AS ");
                     // The EDM name DateTime has no PostgreSQL type of that name, so it is cast to
                     // TimeStamp; other names are passed through.
@@ -230,6 +231,12 @@ namespace JallaRel.PostgreSql.Entity
                 case PrimitiveTypeKind.DateTime:
                     storeType = "timestamp";
                     break;
+                case PrimitiveTypeKind.Time:
+                    storeType = "time";
+                    break;
+                case PrimitiveTypeKind.DateTimeOffset:
+                    storeType = "timestamptz";
+                    break;
                 case PrimitiveTypeKind.Single:
                     storeType = "real";
                     break;
@@ -276,8 +283,6 @@ namespace JallaRel.PostgreSql.Entity
             sql.Append(" ");
             sql.Append(value);
             sql.Append("::");
-            // Kinds not listed leave storeType null, so the cast is left with no type name after
-            // it.
             sql.Append(storeType);
         }
 

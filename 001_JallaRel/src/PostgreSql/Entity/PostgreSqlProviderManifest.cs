@@ -255,6 +255,8 @@ namespace JallaRel.PostgreSql.Entity
                     return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["int"]);
                 case PrimitiveTypeKind.Int64:
                     return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["bigint"]);
+                case PrimitiveTypeKind.Guid:
+                    return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["uniqueidentifier"]);
                 case PrimitiveTypeKind.String:
                     // A missing Unicode facet value counts as Unicode, while a missing FixedLength
                     // value counts as variable length.
@@ -262,8 +264,8 @@ namespace JallaRel.PostgreSql.Entity
                     var fixedLength = facets["FixedLength"].Value != null && (bool)facets["FixedLength"].Value;
                     var maxLengthFacet = facets["MaxLength"];
                     // Lengths over 4000 (Unicode) or 8000 (non-Unicode), a null MaxLength and an
-                    // unbounded MaxLength all count as "max"; maxLength stays int.MinValue until a
-                    // branch below replaces it.
+                    // unbounded MaxLength all count as "max" and map to the unbounded text type;
+                    // maxLength stays int.MinValue for them.
                     var isMaxLength = maxLengthFacet.IsUnbounded || maxLengthFacet.Value == null || (int)maxLengthFacet.Value > (unicode ? 4000 : 8000);
                     var maxLength = !isMaxLength ? (int)maxLengthFacet.Value : int.MinValue;
 
@@ -272,28 +274,25 @@ namespace JallaRel.PostgreSql.Entity
                     {
                         if (fixedLength)
                         {
-                            // The non-Unicode cap of 8000 replaces the int.MinValue placeholder,
-                            // so a length of 9000 or an unbounded string becomes varchar(8000).
+                            // A length of 9000 or an unbounded string becomes text.
                             if (isMaxLength)
-                                maxLength = 8000;
-                            stringType = TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["varchar"], false, true, maxLength);
+                                return TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["text"], false, false);
+                            stringType = TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["char"], false, true, maxLength);
                         }
                         else
                         {
                             if (isMaxLength)
-                                maxLength = 8000;
+                                return TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["text"], false, false);
                             stringType = TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["varchar"], false, false, maxLength);
                         }
                         return stringType;
                     }
 
-                    // Unicode strings are capped at 4000, so a requested length of 5000 is stored
-                    // as varchar(4000).
+                    // A Unicode string longer than 4000, e.g. 5000, is stored as text.
                     if (isMaxLength)
-                        maxLength = 4000;
-                    // Every string kind maps to varchar, including fixed-length; fixedLength
-                    // travels only as a facet.
-                    stringType = TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["varchar"], true, fixedLength, maxLength);
+                        return TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["text"], true, false);
+                    // Fixed-length strings map to char, the others to varchar.
+                    stringType = TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType[fixedLength ? "char" : "varchar"], true, fixedLength, maxLength);
                     return stringType;
                 default:
                     throw new NotSupportedException("NoStoreTypeForEdmType(edmType.Identity, type.PrimitiveTypeKind)");
