@@ -36,6 +36,23 @@ namespace JallaRel.Tests
 			Assert.Equal(20, arguments.TotalRowCount);
 		}
 
+		[Fact]
+		public void PlainDataSourceKeepsItsPagingMode()
+		{
+			DbSqlDataSource source = new DbSqlDataSource("JallaRel.PostgreSql", TestDatabase.ConnectionString, "select 1 as one");
+			source.DataPagingMode = DataPagingMode.Disabled;
+			Assert.Equal(DataPagingMode.Disabled, source.DataPagingMode);
+			int rows = 0;
+			((IDataSource)source).GetView(string.Empty).Select(DataSourceSelectArguments.Empty, data =>
+			{
+				foreach (DataRowView row in data)
+				{
+					rows += (int)row["one"];
+				}
+			});
+			Assert.Equal(1, rows);
+		}
+
 		[Theory]
 		[InlineData("select * from t order by a desc, b", "name", false, 20, 10,
 			"select * from t ORDER BY name LIMIT 10 OFFSET 20")]

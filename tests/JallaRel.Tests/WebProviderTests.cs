@@ -176,6 +176,10 @@ namespace JallaRel.Tests
 			Assert.Equal(4, read["Visits"].PropertyValue);
 			int total;
 			Assert.Single(profiles.GetAllProfiles(System.Web.Profile.ProfileAuthenticationOption.All, 0, 10, out total));
+
+			context["UserName"] = "gary";
+			profiles.SetPropertyValues(context, values);
+			Assert.Equal(2, profiles.DeleteInactiveProfiles(System.Web.Profile.ProfileAuthenticationOption.All, DateTime.Now.AddMinutes(1)));
 		}
 
 		[Fact]
@@ -222,7 +226,7 @@ namespace JallaRel.Tests
 			{
 				byte[] shared = null, user = null;
 				LoadPersonalizationBlobs(null, path, userName, ref shared, ref user);
-				return user;
+				return userName == null ? shared : user;
 			}
 
 			public void Save(string path, string userName, byte[] blob)
@@ -249,6 +253,10 @@ namespace JallaRel.Tests
 
 			provider.Reset("~/Default.aspx", "hugo");
 			Assert.Null(provider.Load("~/Default.aspx", "hugo"));
+
+			provider.Save("~/Default.aspx", null, new byte[] { 6 });
+			provider.Save("~/Default.aspx", null, new byte[] { 7, 8 });
+			Assert.Equal(new byte[] { 7, 8 }, provider.Load("~/Default.aspx", null));
 		}
 
 		[Fact]
@@ -274,8 +282,9 @@ namespace JallaRel.Tests
 			Assert.Equal(7, item.Items["count"]);
 			Assert.Null(store.GetItemExclusive(context, id, out locked, out lockAge, out object otherLockId, out actions));
 			Assert.True(locked);
+			Assert.NotNull(store.GetItem(context, id, out locked, out lockAge, out otherLockId, out actions));
 			store.ReleaseItemExclusive(context, id, lockId);
-			Assert.NotNull(store.GetItem(context, id, out locked, out lockAge, out lockId, out actions));
+			Assert.NotNull(store.GetItemExclusive(context, id, out locked, out lockAge, out lockId, out actions));
 
 			string expiring = Guid.NewGuid().ToString("N");
 			store.CreateUninitializedItem(context, expiring, 0);

@@ -8,7 +8,6 @@ namespace JallaRel.PostgreSql
 		Text,
 		Bit,
 		ByteA,
-		Bytea = ByteA,
 		Integer,
 		Money,
 		Double

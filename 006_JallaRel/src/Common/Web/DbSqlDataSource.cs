@@ -52,10 +52,17 @@ namespace JallaRel.Common.Web
         [Description("Determines how query data is paged on the database server.")]
         public DataPagingMode DataPagingMode
         {
-            // The default view is assumed to be a DbSqlDataSourceView; any other view type makes
-            // this cast throw.
+            // The default view is a DbSqlDataSourceView, made by CreateDataSourceView.
             get { return ((DbSqlDataSourceView)GetView(string.Empty)).Paging; }
             set { ((DbSqlDataSourceView)GetView(string.Empty)).Paging = value; }
+        }
+
+        ///<summary>
+        ///Creates the view that keeps the data paging mode.
+        ///</summary>
+        protected override SqlDataSourceView CreateDataSourceView(string viewName)
+        {
+            return new DbSqlDataSourceView(this, viewName, this.Context);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace JallaRel.Common.Web
         ///<param name="owner">The owner data source.</param>
         ///<param name="name">The name of the data view.</param>
         ///<param name="context">The current http context.</param>
-        protected DbSqlDataSourceView(DbSqlDataSource owner, string name, HttpContext context)
+        protected internal DbSqlDataSourceView(DbSqlDataSource owner, string name, HttpContext context)
             : base(owner, name, context)
         {
         }

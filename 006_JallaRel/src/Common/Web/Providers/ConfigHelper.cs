@@ -110,9 +110,10 @@ namespace JallaRel.Common.Web.Providers
         public static string ReadApplicationName(NameValueCollection config)
         {
             string applicationName = config["applicationName"];
-            // Falls back to the application's virtual path when no name is configured.
+            // Falls back to the application's virtual path when no name is configured, and to
+            // "/" outside a web host.
             if (string.IsNullOrEmpty(applicationName))
-                applicationName = HostingEnvironment.ApplicationVirtualPath;
+                applicationName = HostingEnvironment.ApplicationVirtualPath ?? "/";
             
             config.Remove("applicationName");
 

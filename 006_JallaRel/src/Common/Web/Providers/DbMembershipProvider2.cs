@@ -39,9 +39,7 @@ namespace JallaRel.Common.Web.Providers
         public object CreateUser(DbConnection connection, bool isUserAnonymous, string username, object userId, bool userIsOnline)  
         {
             MembershipCreateStatus status;
-            // The caller's userId and userIsOnline are not passed on; null and false are forwarded
-            // instead.
-            object u = CreateUser(connection, isUserAnonymous, username, null, false, out status);
+            object u = CreateUser(connection, isUserAnonymous, username, userId, userIsOnline, out status);
 
             switch(status) 
             {
@@ -181,8 +179,8 @@ namespace JallaRel.Common.Web.Providers
 
         /// <summary>
         /// Returns true when at least one row was deleted. The aspnet_users row is removed when all
-        /// targets are requested, or when each of the three dependent tables was either cleared
-        /// without error or already had no rows for this user.
+        /// targets are requested, or when each of the three dependent tables was either cleared or
+        /// already had no rows for this user; a failed delete or count is thrown to the caller.
         /// </summary>
         public bool DeleteUser(DbConnection connection, string username, DeleteTargets opts) 
         {
@@ -205,15 +203,10 @@ namespace JallaRel.Common.Web.Providers
             {            
                 cmd = CreateCommand("DELETE FROM aspnet_usersinroles WHERE userid = :userid", connection);
                 cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
-                try 
-                {
-                    // num counts the tables that had rows deleted; num2 counts the dependent
-                    // tables settled for this user. A failed delete is swallowed and leaves both
-                    // counts unchanged.
-                    if (cmd.ExecuteNonQuery() > 0) num++;
-                    num2++;
-                } 
-                catch { }
+                // num counts the tables that had rows deleted; num2 counts the dependent tables
+                // settled for this user. A failed delete is thrown to the caller.
+                if (cmd.ExecuteNonQuery() > 0) num++;
+                num2++;
             } 
             else if (GetTableRowCount(connection, "aspnet_usersinroles", u) == 0) 
             {
@@ -226,12 +219,8 @@ namespace JallaRel.Common.Web.Providers
                 sql = "DELETE FROM aspnet_profiles WHERE userid = :userid";
                 cmd = CreateCommand(sql, connection);
                 cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
-                try 
-                {
-                    if (cmd.ExecuteNonQuery() > 0) num++;
-                    num2++;
-                } 
-                catch { }
+                if (cmd.ExecuteNonQuery() > 0) num++;
+                num2++;
             } 
             else if (GetTableRowCount(connection, "aspnet_profiles", u) == 0) 
             {
@@ -244,12 +233,8 @@ namespace JallaRel.Common.Web.Providers
                 cmd = CreateCommand(sql, connection);
                 cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
 
-                try 
-                {
-                    if (cmd.ExecuteNonQuery() > 0) num++;
-                    num2++;
-                } 
-                catch { }
+                if (cmd.ExecuteNonQuery() > 0) num++;
+                num2++;
             } 
             else if (GetTableRowCount(connection, "aspnet_membership", u) == 0) 
             {
@@ -400,8 +385,7 @@ namespace JallaRel.Common.Web.Providers
         }
 
         /// <summary>
-        /// Any error is swallowed and reported as a count of 0. The table name is concatenated into
-        /// the SQL.
+        /// An error is thrown to the caller. The table name is concatenated into the SQL.
         /// </summary>
         private int GetTableRowCount(DbConnection connection, string table, object u) 
         {
@@ -414,11 +398,9 @@ namespace JallaRel.Common.Web.Providers
 
                 if (reader.Read()) 
                 {
-                    return reader.GetInt32(0);
+                    // count(*) comes back as a 64-bit integer on PostgreSQL.
+                    return Convert.ToInt32(reader.GetValue(0));
                 }
-            }
-            catch
-            {
             }
             finally 
             {

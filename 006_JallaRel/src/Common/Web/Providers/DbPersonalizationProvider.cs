@@ -235,7 +235,7 @@ namespace JallaRel.Common.Web.Providers
               "select count(*) from " +
               "aspnet_personalization " +
               "where " +
-              "userid = {0}userid " +
+              "(userid = {0}userid or userid is null and {0}userid is null) " +
               " and path = {0}path and " +
               "applicationname = {0}applicationname",
               ParameterSqlPrefix);
@@ -267,11 +267,12 @@ namespace JallaRel.Common.Web.Providers
                 // get user guid
                 InitializeProviderUser();
                 // Saving uses the same user id lookup as loading, so a blob written here is found
-                // again by LoadPersonalizationBlobs for the same user name.
-                Guid userId = (Guid)_membershipProvider.
-                    CreateUser(cn, false, userName, null, false);
+                // again by LoadPersonalizationBlobs for the same user name. The shared layout has
+                // no user name and is kept under a null userid.
+                object userId = string.IsNullOrEmpty(userName) ? (object)DBNull.Value :
+                    ((Guid)_membershipProvider.CreateUser(cn, false, userName, null, false)).ToString();
 
-                cmd.Parameters[ParameterNamePrefix + "userid"].Value = userId.ToString();
+                cmd.Parameters[ParameterNamePrefix + "userid"].Value = userId;
 
                 // find existing personalized data row
                 long count = -1;
@@ -298,7 +299,7 @@ namespace JallaRel.Common.Web.Providers
                       "update " +
                       "aspnet_personalization " +
                       "set personalizationblob = {0}personalizationblob where " +
-                      "userid = {0}userid and " +
+                      "(userid = {0}userid or userid is null and {0}userid is null) and " +
                       "applicationname = {0}applicationname and " +
                       "path = {0}path",
                       ParameterSqlPrefix);
@@ -328,7 +329,7 @@ namespace JallaRel.Common.Web.Providers
                 cmdParam = cmd.CreateParameter();
                 cmdParam.DbType = DbType.String;
                 cmdParam.ParameterName = ParameterNamePrefix + "userid";
-                cmdParam.Value = userId.ToString();
+                cmdParam.Value = userId;
                 cmd.Parameters.Add(cmdParam);
 
                 cmdParam = cmd.CreateParameter();
@@ -450,8 +451,8 @@ namespace JallaRel.Common.Web.Providers
                 {
                     if (reader.Read())
                     {
-                        // GetInt32 expects the count column to come back as a 32-bit value.
-                        count = reader.GetInt32(0);
+                        // The count column is read as the provider's count(*) type.
+                        count = (int)GetCountValue(reader, 0);
                     }
                     else
                     {

@@ -465,15 +465,9 @@ namespace JallaRel.Common.Web.Providers
                     command.Parameters.Add(CustomParameterBuilder("isanonymous", DbType.Boolean, anonymous));
                 }
                 
-                try
-                {
-                    // The count becomes 1 when any rows were deleted, not the number of rows.
-                    // Errors from the delete are swallowed, and the transaction is still
-                    // committed.
-                    if (command.ExecuteNonQuery() > 0)
-                        count++;
-                }
-                catch { }
+                // The count is the number of profiles deleted; an error from the delete rolls the
+                // transaction back and is thrown.
+                count = command.ExecuteNonQuery();
 
                 if (tran != null)
                     tran.Commit();
@@ -707,7 +701,7 @@ namespace JallaRel.Common.Web.Providers
 
                     // The paging arguments are not used, so every match is returned. The size is
                     // always reported as -1 and anonymity as false.
-                    profiles.Add(new ProfileInfo(username, false, lastActivityDate, lastUpdatedDate, -1));
+                    profiles.Add(new ProfileInfo(username, authenticationOption == ProfileAuthenticationOption.Anonymous, lastActivityDate, lastUpdatedDate, -1));
                 }
                 reader.Close();
 
@@ -804,7 +798,7 @@ namespace JallaRel.Common.Web.Providers
                     DateTime lastActivityDate = (DateTime)reader.GetValue(1);
                     DateTime lastUpdatedDate = (DateTime)reader.GetValue(2);
 
-                    profiles.Add(new ProfileInfo(username, false, lastActivityDate, lastUpdatedDate, -1));
+                    profiles.Add(new ProfileInfo(username, authenticationOption == ProfileAuthenticationOption.Anonymous, lastActivityDate, lastUpdatedDate, -1));
                 }
                 reader.Close();
 
@@ -907,7 +901,7 @@ namespace JallaRel.Common.Web.Providers
                     DateTime lastActivityDate = (DateTime)reader.GetValue(1);
                     DateTime lastUpdatedDate = (DateTime)reader.GetValue(2);
 
-                    profiles.Add(new ProfileInfo(username, false, lastActivityDate, lastUpdatedDate, -1));
+                    profiles.Add(new ProfileInfo(username, authenticationOption == ProfileAuthenticationOption.Anonymous, lastActivityDate, lastUpdatedDate, -1));
                 }
                 reader.Close();
 
@@ -1000,7 +994,7 @@ namespace JallaRel.Common.Web.Providers
                     DateTime lastActivityDate = (DateTime)reader.GetValue(1);
                     DateTime lastUpdatedDate = (DateTime)reader.GetValue(2);
 
-                    profiles.Add(new ProfileInfo(username, false, lastActivityDate, lastUpdatedDate, -1));
+                    profiles.Add(new ProfileInfo(username, authenticationOption == ProfileAuthenticationOption.Anonymous, lastActivityDate, lastUpdatedDate, -1));
                 }
                 reader.Close();
 

@@ -179,7 +179,7 @@ namespace JallaRel.Common.Web.Providers
             // GetRoles matches LOWER(username) with the lowered value, so "Alice" and "alice" find
             // the same rows.
             string[] result = this.GetRoles("rolename", "username", username.ToLower(), null);
-            if (result == null || result.Length < 0)
+            if (result == null || result.Length == 0)
             {
                 // check username existence
                 if (!UserExistence(username))
@@ -194,7 +194,7 @@ namespace JallaRel.Common.Web.Providers
 
             // Same helper with the columns swapped: it returns usernames for a role name.
             string[] result = this.GetRoles("username", "rolename", roleName.ToLower(), null);
-            if (result == null || result.Length < 0)
+            if (result == null || result.Length == 0)
             {
                 // check role existence
                 if (!RoleExists(roleName))
@@ -462,6 +462,7 @@ namespace JallaRel.Common.Web.Providers
                 {
                     string sql1 = "SELECT u.userid, r.roleid FROM aspnet_users u, aspnet_roles r WHERE LOWER(u.applicationname) = :applicationname and LOWER(u.applicationname) = LOWER(r.applicationname) AND LOWER(u.username) = :username AND LOWER(r.rolename) = :rolename";
                     IDbCommand cmd1 = this.CreateCommand(sql1, conn);
+                    cmd1.Transaction = tran;
                     DbParameter paramApplicationName = this.CreateParameter("applicationname", DbType.String, 255, ApplicationName.ToLower());
                     // The name parameters start empty and are filled in for each pair, so the two
                     // commands are built once and reused.
@@ -473,6 +474,7 @@ namespace JallaRel.Common.Web.Providers
 
                     string sql2 = "INSERT INTO aspnet_usersinroles (userid, roleid) VALUES (:userid, :roleid)";
                     IDbCommand cmd2 = this.CreateCommand(sql2, conn);
+                    cmd2.Transaction = tran;
                     DbParameter paramUserId = this.CreateParameter("userid", DbType.Guid, 255, null);
                     DbParameter paramRoleId = this.CreateParameter("roleid", DbType.Guid, 255, null);
                     cmd2.Parameters.Add(paramUserId);
@@ -559,7 +561,7 @@ namespace JallaRel.Common.Web.Providers
             // Lowered before it is passed on, so the LIKE pattern matches lowered usernames;
             // wildcards such as "%" have to be supplied by the caller.
             string[] result = GetRoles("username", "rolename", roleName.ToLower(), usernameToMatch.ToLower());
-            if (result == null || result.Length < 0)
+            if (result == null || result.Length == 0)
             {
                 // check role existence
                 if (!RoleExists(roleName))
@@ -583,6 +585,7 @@ namespace JallaRel.Common.Web.Providers
                 try
                 {
                     IDbCommand cmd = CreateCommand(this.SqlRemoveUsersFromRoles, conn);
+                    cmd.Transaction = tran;
 
                     // The two application name parameters carry the same value;
                     // SqlRemoveUsersFromRoles names the placeholder twice, once per subquery.
@@ -615,19 +618,11 @@ namespace JallaRel.Common.Web.Providers
                         }
                     }
                 }
-                catch (Exception e)
+                catch
                 {
+                    // The error is logged and wrapped once, by the outer catch.
                     tran.Rollback();
-
-                    if (WriteExceptionsToEventLog)
-                    {
-                        WriteToEventLog(e, "RemoveUsersFromRoles");
-                        throw new ProviderException(PROVIDERINTERNALERROR, e);
-                    }
-                    else
-                    {
-                        throw e;
-                    }
+                    throw;
                 }
                 tran.Commit();
             }

@@ -417,21 +417,25 @@ namespace JallaRel.Common.Web.Providers
 					//  GetItemExclusive uninitializedItem is true,  
 					//  create a new session item.
 					//  otherwise data is the serialized field.
-					lockId = (int)lockId + 1;
-
-					// Each successful read raises lockid by one and resets flags to 0, so
+					// Each read that took the lock raises lockid by one and resets flags to 0, so
 					// InitializeItem is reported only once. Later writes, releases and removes
 					// must pass this new lockId to match the row. For example, a row holding
-					// lockid 4 is returned with lockId 5.
-					cmd = CreateCommand(
-					  @"UPDATE aspnet_sessions SET lockid = :lockid, flags = 0 
+					// lockid 4 is returned with lockId 5. GetItem takes no lock and leaves the row
+					// as it is, so a lock that another request holds keeps its lockid.
+					if (lockRecord)
+					{
+						lockId = (int)lockId + 1;
+
+						cmd = CreateCommand(
+						  @"UPDATE aspnet_sessions SET lockid = :lockid, flags = 0 
   WHERE sessionid = :sessionid AND LOWER(applicationname) = :applicationname", conn);
 
-					cmd.Parameters.Add(CreateParameter("lockid", DbType.Int32, lockId));
-					cmd.Parameters.Add(CreateParameter("sessionid", DbType.String, 80, id));
-					cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, this.ApplicationName.ToLower()));
+						cmd.Parameters.Add(CreateParameter("lockid", DbType.Int32, lockId));
+						cmd.Parameters.Add(CreateParameter("sessionid", DbType.String, 80, id));
+						cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, this.ApplicationName.ToLower()));
 
-					cmd.ExecuteNonQuery();
+						cmd.ExecuteNonQuery();
+					}
 
 					// An uninitialized row yields fresh empty data with the configured
 					// sessionState timeout. Any other row is decoded with the timeout stored in

@@ -160,100 +160,110 @@ namespace JallaRel.Common.Web.Providers {
             _connection.Open();
           }
 
-          // load the root node of the sitemap
-          using (DbCommand command = _connection.CreateCommand()) {
-            command.CommandText = string.Format(CultureInfo.InvariantCulture, "select nodeid, url, name from aspnet_sitemap where lower(applicationname) = {0}appname and parentnodeid is null", ParameterSqlPrefix);
-            command.Connection = _connection;
+          try {
+            // load the root node of the sitemap
+            using (DbCommand command = _connection.CreateCommand()) {
+              command.CommandText = string.Format(CultureInfo.InvariantCulture, "select nodeid, url, name from aspnet_sitemap where lower(applicationname) = {0}appname and parentnodeid is null", ParameterSqlPrefix);
+              command.Connection = _connection;
 
-            DbParameter appName = command.CreateParameter();
-            appName.DbType = DbType.String;
-            appName.Size = 255;
-            appName.ParameterName = ParameterNamePrefix + "appname";
-            // The SQL lowers the stored name, so the value is lowered too to make the match
-            // case-insensitive.
-            appName.Value = _appName.ToLower(CultureInfo.CurrentCulture);
-            command.Parameters.Add(appName);
+              DbParameter appName = command.CreateParameter();
+              appName.DbType = DbType.String;
+              appName.Size = 255;
+              appName.ParameterName = ParameterNamePrefix + "appname";
+              // The SQL lowers the stored name, so the value is lowered too to make the match
+              // case-insensitive.
+              appName.Value = _appName.ToLower(CultureInfo.CurrentCulture);
+              command.Parameters.Add(appName);
 
-            using (IDataReader reader = command.ExecuteReader()) {
-              if (reader.Read()) {
-                nodeid = reader.GetInt32(0);
-                _root = new SiteMapNode(this, nodeid.ToString(CultureInfo.InvariantCulture), reader.GetString(1), reader.GetString(2));
-                AddNode(_root);
-              } else {
-                // Returns from inside the lock with the connection still open; _root stays null,
-                // so the next call searches again.
-                return null;
-              }
-            }
-          }
-
-          // load all children nodes of the root node
-          // to avoid creating new DbCommands for every iteration, use a list as the queue for pending nodes
-          List<SiteMapNode> pendingNodeList = new List<SiteMapNode>();
-          // The list is used as a breadth-first queue: the loop reads by index while new children
-          // are appended, and each node's children are queried once. A cycle in parentnodeid would
-          // keep adding nodes, and AddNode rejects a key that is already present.
-          pendingNodeList.Add(_root);
-
-          using (IDbCommand command = _connection.CreateCommand()) {
-            command.CommandText = String.Format(CultureInfo.InvariantCulture, "select nodeid, url, name, description, roles from aspnet_sitemap where lower(applicationname) = {0}appname and parentnodeid = {0}parentid", ParameterSqlPrefix);
-            command.Connection = _connection;
-
-            DbParameter parentId = (DbParameter)command.CreateParameter();
-            parentId.ParameterName = ParameterNamePrefix + "parentid";
-            parentId.DbType = DbType.Int32;
-            command.Parameters.Add(parentId);
-
-            DbParameter appName = (DbParameter)command.CreateParameter();
-            appName.DbType = DbType.String;
-            appName.Size = 255;
-            appName.ParameterName = ParameterNamePrefix + "appname";
-            appName.Value = _appName.ToLower(CultureInfo.CurrentCulture);
-            command.Parameters.Add(appName);
-
-            // One prepared command serves every level; only parentid changes between executions.
-            command.Prepare();
-
-            for (int i = 0; i < pendingNodeList.Count; i++) {
-              // Node keys are the nodeid written as invariant-culture text, so they parse back to
-              // the integer the query needs.
-              parentId.Value = Convert.ToInt32((pendingNodeList[i]).Key, CultureInfo.InvariantCulture);
               using (IDataReader reader = command.ExecuteReader()) {
-                while (reader.Read()) {
-                  SiteMapNode node;
-                  string[] roles = null;
-                  // read roles
-                  string rolelist = ReadString(reader, 4);
-                  if (!String.IsNullOrEmpty(rolelist)) {
-                    // Roles may be separated by commas or semicolons, for example
-                    // "Admin;Editor,Guest" gives three roles; at most 512 parts are returned and
-                    // anything after the 511th separator stays in the last part. Entries are not
-                    // trimmed, so "Admin, Editor" keeps a leading space on " Editor".
-                    roles = rolelist.Split(new char[] { ',', ';' }, 512);
-                  }
-                  node = new SiteMapNode(this,
-                      reader.GetInt32(0).ToString(CultureInfo.InvariantCulture),
-                      ReadString(reader, 1),
-                      ReadString(reader, 2),
-                      ReadString(reader, 3),
-                      roles,
-                      null, // we don't support custom attributes yet
-                      null, // we don't support custom attributes yet
-                      null);
-                  // The parent is always added before its children because the queue is processed
-                  // in order, and AddNode needs the parent to be in the tree already.
-                  AddNode(node, pendingNodeList[i]);
-                  pendingNodeList.Add(node);
+                if (reader.Read()) {
+                  nodeid = reader.GetInt32(0);
+                  _root = new SiteMapNode(this, nodeid.ToString(CultureInfo.InvariantCulture), reader.GetString(1), reader.GetString(2));
+                  AddNode(_root);
+                } else {
+                  // _root stays null, so the next call searches again; finally closes the
+                  // connection.
+                  return null;
                 }
               }
             }
-            // The using block disposes the command as well; calling Dispose twice does nothing
-            // more.
-            command.Dispose();
-          }
 
-          // close the connection to the database
-          _connection.Close();
+            // load all children nodes of the root node
+            // to avoid creating new DbCommands for every iteration, use a list as the queue for pending nodes
+            List<SiteMapNode> pendingNodeList = new List<SiteMapNode>();
+            // The list is used as a breadth-first queue: the loop reads by index while new children
+            // are appended, and each node's children are queried once. A cycle in parentnodeid would
+            // keep adding nodes, and AddNode rejects a key that is already present.
+            pendingNodeList.Add(_root);
+
+            using (IDbCommand command = _connection.CreateCommand()) {
+              command.CommandText = String.Format(CultureInfo.InvariantCulture, "select nodeid, url, name, description, roles from aspnet_sitemap where lower(applicationname) = {0}appname and parentnodeid = {0}parentid", ParameterSqlPrefix);
+              command.Connection = _connection;
+
+              DbParameter parentId = (DbParameter)command.CreateParameter();
+              parentId.ParameterName = ParameterNamePrefix + "parentid";
+              parentId.DbType = DbType.Int32;
+              command.Parameters.Add(parentId);
+
+              DbParameter appName = (DbParameter)command.CreateParameter();
+              appName.DbType = DbType.String;
+              appName.Size = 255;
+              appName.ParameterName = ParameterNamePrefix + "appname";
+              appName.Value = _appName.ToLower(CultureInfo.CurrentCulture);
+              command.Parameters.Add(appName);
+
+              // One prepared command serves every level; only parentid changes between executions.
+              command.Prepare();
+
+              for (int i = 0; i < pendingNodeList.Count; i++) {
+                // Node keys are the nodeid written as invariant-culture text, so they parse back to
+                // the integer the query needs.
+                parentId.Value = Convert.ToInt32((pendingNodeList[i]).Key, CultureInfo.InvariantCulture);
+                using (IDataReader reader = command.ExecuteReader()) {
+                  while (reader.Read()) {
+                    SiteMapNode node;
+                    string[] roles = null;
+                    // read roles
+                    string rolelist = ReadString(reader, 4);
+                    if (!String.IsNullOrEmpty(rolelist)) {
+                      // Roles may be separated by commas or semicolons, for example
+                      // "Admin;Editor,Guest" gives three roles; at most 512 parts are returned and
+                      // anything after the 511th separator stays in the last part. Entries are
+                      // trimmed, so "Admin, Editor" gives "Editor".
+                      roles = rolelist.Split(new char[] { ',', ';' }, 512);
+                      for (int r = 0; r < roles.Length; r++) {
+                        roles[r] = roles[r].Trim();
+                      }
+                    }
+                    node = new SiteMapNode(this,
+                        reader.GetInt32(0).ToString(CultureInfo.InvariantCulture),
+                        ReadString(reader, 1),
+                        ReadString(reader, 2),
+                        ReadString(reader, 3),
+                        roles,
+                        null, // we don't support custom attributes yet
+                        null, // we don't support custom attributes yet
+                        null);
+                    // The parent is always added before its children because the queue is processed
+                    // in order, and AddNode needs the parent to be in the tree already.
+                    AddNode(node, pendingNodeList[i]);
+                    pendingNodeList.Add(node);
+                  }
+                }
+              }
+              // The using block disposes the command as well; calling Dispose twice does nothing
+              // more.
+              command.Dispose();
+            }
+          } catch {
+            // A build that fails part way, e.g. on a duplicate url, leaves no partial tree
+            // behind, so the next call builds it again.
+            Clear();
+            throw;
+          } finally {
+            // close the connection to the database
+            _connection.Close();
+          }
         }
         return _root;
       }

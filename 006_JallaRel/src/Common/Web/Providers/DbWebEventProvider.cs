@@ -37,15 +37,14 @@ namespace JallaRel.Common.Web.Providers
 
             GetInteger(config, "maxEventDetailsLength", name, true, ref _maxEventDetailsLength);
 
-            // The format arguments are out of order for the message text: {0} gets the configured
-            // length, {1} gets the text WebEventProvider, and {2} gets the maximum.
+            // {0} gets the provider name, {1} the configured length and {2} the maximum.
             if (_maxEventDetailsLength > MaxDetailsLength) {
                 throw new ProviderException(
                     string.Format(
                         CultureInfo.InvariantCulture, 
                         "The value '{1}' specified for the maxEventDetailsLength attribute of the '{0}' provider is invalid. It should be between 0 and {2}.", 
+                        name,
                         _maxEventDetailsLength, 
-                        "WebEventProvider",
                         MaxDetailsLength)
                     );
             }
@@ -217,12 +216,10 @@ namespace JallaRel.Common.Web.Providers
 
                 this.InitializeParams(cmd);
 
+                // The counter is raised before Open, and finally always lowers it again.
+                Interlocked.Increment(ref _postsInProgress);
                 try {
                     cnn.Open();
-
-                    // The counter is raised only after Open succeeds, but finally always lowers
-                    // it, so a failed Open leaves the count one lower than before.
-                    Interlocked.Increment(ref _postsInProgress);
 
                     // Events lost to buffer overflow are logged as a separate row with codes 6001
                     // and 50301 and no event object.
@@ -288,8 +285,8 @@ namespace JallaRel.Common.Web.Providers
 
         /// <summary>
         /// Fills the parameters by position. When evnt is null, the message, codes and details come
-        /// from the override arguments, a new Guid is used as EventId, and EventTime is
-        /// DateTime.MinValue.
+        /// from the override arguments, a new Guid is used as EventId, and EventTime is the local
+        /// time now.
         /// </summary>
         private void ProcessEvent(DbCommand cmd, string messageOverride, int eventCodeOverride, int eventDetailCodeOverride, WebBaseEvent evnt) {
             Exception errorException = null;
@@ -317,7 +314,7 @@ namespace JallaRel.Common.Web.Providers
             var count = 0;
             cmd.Parameters[count++].Value = (evnt != null ? evnt.EventID.ToString("N", CultureInfo.InvariantCulture) : Guid.NewGuid().ToString("N", CultureInfo.InvariantCulture));
             cmd.Parameters[count++].Value = (evnt != null ? evnt.EventTimeUtc : DateTime.UtcNow);
-            cmd.Parameters[count++].Value = (evnt != null ? evnt.EventTime : DateTime.MinValue);
+            cmd.Parameters[count++].Value = (evnt != null ? evnt.EventTime : DateTime.Now);
             cmd.Parameters[count++].Value = (evnt != null ? evnt.GetType().ToString() : typeof(WebBaseEvent).ToString());
             cmd.Parameters[count++].Value = (evnt != null ? Convert.ToDecimal(evnt.EventSequence) : 0m);
             cmd.Parameters[count++].Value = (evnt != null ? Convert.ToDecimal(evnt.EventOccurrence) : 0m);

@@ -44,9 +44,9 @@ namespace JallaRel.PostgreSql.Web.Providers
 			var param = (PgSqlParameter)parameter;
 			switch (dbType)
 			{
-				// Profile binary data uses Bytea, unlike the membership provider, which uses Text.
+				// Profile binary data uses ByteA, unlike the membership provider, which uses Text.
 				case DbType.Binary:
-					param.PgSqlType = PgSqlType.Bytea;
+					param.PgSqlType = PgSqlType.ByteA;
 					break;
 				case DbType.Guid:
 					param.PgSqlType = PgSqlType.Bit;
