@@ -269,28 +269,25 @@ namespace JallaRel.PostgreSql.Entity
                     var isMaxLength = maxLengthFacet.IsUnbounded || maxLengthFacet.Value == null || (int)maxLengthFacet.Value > (unicode ? 4000 : 8000);
                     var maxLength = !isMaxLength ? (int)maxLengthFacet.Value : int.MinValue;
 
+                    // For example, a non-Unicode length of 9000, a Unicode length of 5000 or an
+                    // unbounded string becomes text.
+                    if (isMaxLength)
+                        return TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["text"], unicode, false);
+
                     TypeUsage stringType;
                     if (!unicode)
                     {
                         if (fixedLength)
                         {
-                            // A length of 9000 or an unbounded string becomes text.
-                            if (isMaxLength)
-                                return TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["text"], false, false);
                             stringType = TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["char"], false, true, maxLength);
                         }
                         else
                         {
-                            if (isMaxLength)
-                                return TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["text"], false, false);
                             stringType = TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["varchar"], false, false, maxLength);
                         }
                         return stringType;
                     }
 
-                    // A Unicode string longer than 4000, e.g. 5000, is stored as text.
-                    if (isMaxLength)
-                        return TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["text"], true, false);
                     // Fixed-length strings map to char, the others to varchar.
                     stringType = TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType[fixedLength ? "char" : "varchar"], true, fixedLength, maxLength);
                     return stringType;
