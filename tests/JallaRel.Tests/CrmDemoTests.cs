@@ -8,7 +8,7 @@ using Xunit;
 namespace JallaRel.Tests
 {
 	/// <summary>
-	/// The typed CRM data set on testdb. Each test starts from the rows of 004_CrmDemo/sql.
+	/// The typed CRM data set on testdb. Each test starts from the rows of src/CrmDemo/sql.
 	/// </summary>
 	public class CrmDemoTests : IDisposable
 	{
@@ -18,11 +18,11 @@ namespace JallaRel.Tests
 		public CrmDemoTests()
 		{
 			string directory = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(directory, "004_CrmDemo", "sql", "crmdemo.sql")))
+			while (!File.Exists(Path.Combine(directory, "src", "CrmDemo", "sql", "crmdemo.sql")))
 			{
 				directory = Path.GetDirectoryName(directory.TrimEnd(Path.DirectorySeparatorChar));
 			}
-			TestDatabase.Execute(File.ReadAllText(Path.Combine(directory, "004_CrmDemo", "sql", "crmdemo.sql")));
+			TestDatabase.Execute(File.ReadAllText(Path.Combine(directory, "src", "CrmDemo", "sql", "crmdemo.sql")));
 			connection = new PgSqlConnection(TestDatabase.ConnectionString);
 			data = new CrmDemoDataSet();
 			data.Connection = connection;

@@ -17,8 +17,8 @@ using Xunit;
 namespace JallaRel.Tests
 {
 	/// <summary>
-	/// The ASP.NET providers of 006, each configured through Initialize as web.config would, on
-	/// the schema of 006_JallaRel/sql. Every test uses its own application name.
+	/// The ASP.NET providers, each configured through Initialize as web.config would, on
+	/// the schema of src/JallaRel.PostgreSql/sql. Every test uses its own application name.
 	/// </summary>
 	public class WebProviderTests
 	{
@@ -29,11 +29,11 @@ namespace JallaRel.Tests
 			// App.config registers are read first.
 			DbProviderFactories.GetFactoryClasses();
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "006_JallaRel", "sql")))
+			while (!Directory.Exists(Path.Combine(dir, "src", "JallaRel.PostgreSql", "sql")))
 			{
 				dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
 			}
-			TestDatabase.Execute(File.ReadAllText(Path.Combine(dir, "006_JallaRel", "sql", "aspnet_providers.sql")));
+			TestDatabase.Execute(File.ReadAllText(Path.Combine(dir, "src", "JallaRel.PostgreSql", "sql", "aspnet_providers.sql")));
 		}
 
 		private readonly string applicationName = "/webprov-" + Guid.NewGuid().ToString("N");

@@ -1,4 +1,4 @@
--- Tables of the ASP.NET providers in 006_JallaRel/src/PostgreSql/Web/Providers.
+-- Tables of the ASP.NET providers in src/JallaRel.PostgreSql/PostgreSql/Web/Providers.
 -- Re-runnable: every table is created only when missing.
 -- Guids are sent as PgSqlType.Bit BitArrays, so Guid columns are bit(128); the personalization
 -- provider sends its user id as text.
