@@ -28,7 +28,7 @@ namespace JallaRel.PostgreSql
 			{
 				return true;
 			}
-			if (ReservedWords.r[trimmed.ToUpper()] != null)
+			if (ReservedWords.Words[trimmed.ToUpper()] != null)
 			{
 				return true;
 			}

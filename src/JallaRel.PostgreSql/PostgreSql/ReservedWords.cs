@@ -4,11 +4,11 @@ namespace JallaRel.PostgreSql
 {
 	/// <summary>
 	/// PostgreSQL's reserved key words (those that can't name a table or column unquoted), in
-	/// upper case; r[word] is non-null for a reserved word.
+	/// upper case; Words[word] is non-null for a reserved word.
 	/// </summary>
 	internal static class ReservedWords
 	{
-		internal static readonly Hashtable r = Create(
+		internal static readonly Hashtable Words = Create(
 			"ALL", "ANALYSE", "ANALYZE", "AND", "ANY", "ARRAY", "AS", "ASC",
 			"ASYMMETRIC", "AUTHORIZATION", "BINARY", "BOTH", "CASE", "CAST", "CHECK", "COLLATE",
 			"COLLATION", "COLUMN", "CONCURRENTLY", "CONSTRAINT", "CREATE", "CROSS", "CURRENT_CATALOG", "CURRENT_DATE",
