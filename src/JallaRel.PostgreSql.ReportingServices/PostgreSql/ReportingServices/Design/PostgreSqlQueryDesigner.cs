@@ -26,8 +26,7 @@ namespace JallaRel.PostgreSql.ReportingServices.Design
         return false;
 
       // Check for the command type.
-      CommandType commandType = this.m_command.CommandType;
-      switch (commandType)
+      switch (this.m_command.CommandType)
       {
         case CommandType.Text:
           return InitQueryDesigner();
