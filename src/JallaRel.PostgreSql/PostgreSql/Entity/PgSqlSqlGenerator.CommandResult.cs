@@ -17,13 +17,13 @@ namespace JallaRel.PostgreSql.Entity
         class PgSqlCommandResult : CommandWrapper, ICloneable
         {
             // The marker that CreateReader counts in CommandText.
-            private readonly string bw;
+            private readonly string schemaQueryMarker;
 
             public PgSqlCommandResult(DbCommand command, List<string> columnNames)
                 : base(command, columnNames)
             {
 				// CreateReader counts this marker in CommandText.
-				bw = "{BFD32F32-EEE4-4826-9725-C489B0EE1ACC}";
+				schemaQueryMarker = "{BFD32F32-EEE4-4826-9725-C489B0EE1ACC}";
 			}
 
 			void FixUpSProcedure()
@@ -44,22 +44,22 @@ namespace JallaRel.PostgreSql.Entity
 
             protected override ReaderWrapper CreateReader(CommandBehavior behavior)
             {
-                int intLiveStart = 0;
-                int intLiveLoop = 0;
+                int startIndex = 0;
+                int markerCount = 0;
 
                 // The first pass at index 0 always counts once, and each later hit is searched
                 // from index + 1, so the final minus one removes that first pass. A marker at
                 // position 0 is never counted. Example: markers at 5 and 40 give three passes, so
                 // the count is 2.
-                for (int index = intLiveStart; index > -1; index = this.CommandText.IndexOf(bw, index + 1))
+                for (int index = startIndex; index > -1; index = this.CommandText.IndexOf(schemaQueryMarker, index + 1))
                 {
-                    intLiveLoop += 1;
+                    markerCount += 1;
                 }
-                intLiveLoop -= 1;
+                markerCount -= 1;
 
                 // This runs before ExecuteReader so any appended ordering is part of the command
                 // that gets sent.
-                if (intLiveLoop == 2)
+                if (markerCount == 2)
                 {
                     FixUpSProcedure();
                 }
