@@ -243,14 +243,14 @@ namespace JallaRel.Common.Entity
                 // Precision and scale are set through IDbDataParameter because DbParameter does
                 // not expose them in this framework.
                 IDbDataParameter dbParam = (IDbDataParameter)parameter;
-                dbParam.Precision = (byte)precision;
+                dbParam.Precision = precision;
             }
 
             byte scale;
             if (TryGetScale(type, out scale))
             {
                 IDbDataParameter dbParam = (IDbDataParameter)parameter;
-                dbParam.Scale = (byte)scale;
+                dbParam.Scale = scale;
             }
         }
 

@@ -93,13 +93,13 @@ namespace JallaRel.Common.Entity
                 }
                 foreach (EdmProperty property in EdmTypeHelpers.GetUsageProperties(symbol.GetTypeUsage()))
                 {
-                    name = ((EdmMember)property).Name;
+                    name = property.Name;
                     // Records every property name met, compared ordinally ignoring case; the set
                     // is exposed through GetColumnNames.
                     columnNames[name] = 0;
                     if (!symbol.GetColumns().TryGetValue(name, out column))
                     {
-                        column = new SqlSourceFragment(name, (TypeUsage)null);
+                        column = new SqlSourceFragment(name, null);
                         symbol.GetColumns().Add(name, column);
                     }
                     statement.GetSelect().Append(separator);
@@ -116,7 +116,7 @@ namespace JallaRel.Common.Entity
                     {
                         statement.GetSelect().Append(this.QuoteIdentifier(name));
                     }
-                    statement.GetColumnTypeNames().Add(((EdmMember)property).TypeUsage.EdmType.Name);
+                    statement.GetColumnTypeNames().Add(property.TypeUsage.EdmType.Name);
                     statement.GetSelect().Append(" AS ");
                     statement.GetSelect().Append(column);
                     if (columnDictionary.ContainsKey(name))
@@ -288,7 +288,7 @@ namespace JallaRel.Common.Entity
             columnNames = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
             if (BuiltInTypeKind.CollectionType == queryTree.Query.ResultType.EdmType.BuiltInTypeKind)
             {
-                SqlNode statement = this.TranslateSource((DbExpression)queryTree.Query);
+                SqlNode statement = this.TranslateSource(queryTree.Query);
                 columnTypes = statement.GetColumnTypeNames();
                 statement.SetTopMost(true);
                 result = statement;
@@ -296,7 +296,7 @@ namespace JallaRel.Common.Entity
             else
             {
                 SqlStringBuilder builder = new SqlStringBuilder();
-                builder.Append((object)queryTree.Query.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                builder.Append(queryTree.Query.Accept<SqlFragment>(this));
                 columnTypes = null;
                 result = builder;
             }
@@ -376,15 +376,15 @@ namespace JallaRel.Common.Entity
                 builder.Append(((DbConstantExpression)expression).Value.ToString());
                 return builder;
             }
-            return expression.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this);
+            return expression.Accept<SqlFragment>(this);
         }
 
         private static SqlFragment TranslateConcat(SqlVisitorBase visitor, DbFunctionExpression expression)
         {
             SqlStringBuilder builder = new SqlStringBuilder();
-            builder.Append(expression.Arguments[0].Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)visitor));
+            builder.Append(expression.Arguments[0].Accept<SqlFragment>(visitor));
             builder.Append(" + ");
-            builder.Append(expression.Arguments[1].Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)visitor));
+            builder.Append(expression.Arguments[1].Accept<SqlFragment>(visitor));
             return builder;
         }
 
@@ -417,7 +417,7 @@ namespace JallaRel.Common.Entity
             for (int index = 1; index < expression.Arguments.Count; index++)
             {
                 builder.Append(separator);
-                builder.Append(expression.Arguments[index].Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)visitor));
+                builder.Append(expression.Arguments[index].Accept<SqlFragment>(visitor));
             }
             builder.Append(")");
             return builder;
@@ -644,7 +644,7 @@ namespace JallaRel.Common.Entity
                 expression.Input,
                 expression.Apply
             };
-            DbExpressionKind kind = ((DbExpression)expression).ExpressionKind;
+            DbExpressionKind kind = expression.ExpressionKind;
             switch (kind)
             {
                 case DbExpressionKind.CrossApply:
@@ -657,7 +657,7 @@ namespace JallaRel.Common.Entity
 
         public override SqlFragment Visit(DbArithmeticExpression expression)
         {
-            switch (((DbExpression)expression).ExpressionKind)
+            switch (expression.ExpressionKind)
             {
                 case DbExpressionKind.Plus:
                     return this.TranslateBinary(" + ", expression.Arguments[0], expression.Arguments[1]);
@@ -665,7 +665,7 @@ namespace JallaRel.Common.Entity
                     {
                         SqlStringBuilder builder = new SqlStringBuilder();
                         builder.Append(" -(");
-                        builder.Append(expression.Arguments[0].Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                        builder.Append(expression.Arguments[0].Accept<SqlFragment>(this));
                         builder.Append(")");
                         return builder;
                     }
@@ -688,15 +688,15 @@ namespace JallaRel.Common.Entity
             for (int index = 0; index < expression.When.Count; index++)
             {
                 builder.Append(" WHEN (");
-                builder.Append(expression.When[index].Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                builder.Append(expression.When[index].Accept<SqlFragment>(this));
                 builder.Append(") THEN ");
-                builder.Append(expression.Then[index].Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                builder.Append(expression.Then[index].Accept<SqlFragment>(this));
             }
             // A missing or NULL ELSE is left out, since CASE without ELSE yields NULL.
             if (expression.Else != null && !(expression.Else is DbNullExpression))
             {
                 builder.Append(" ELSE ");
-                builder.Append(expression.Else.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                builder.Append(expression.Else.Accept<SqlFragment>(this));
             }
             builder.Append(" END");
             return builder;
@@ -705,26 +705,26 @@ namespace JallaRel.Common.Entity
         public override SqlFragment Visit(DbCastExpression expression)
         {
             SqlStringBuilder builder = new SqlStringBuilder();
-            this.AppendTypedValue(builder, expression.Argument.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this), expression.ResultType);
+            this.AppendTypedValue(builder, expression.Argument.Accept<SqlFragment>(this), expression.ResultType);
             return builder;
         }
 
         public override SqlFragment Visit(DbComparisonExpression expression)
         {
-            switch (((DbExpression)expression).ExpressionKind)
+            switch (expression.ExpressionKind)
             {
                 case DbExpressionKind.Equals:
-                    return this.TranslateBinary(" = ", ((DbBinaryExpression)expression).Left, ((DbBinaryExpression)expression).Right);
+                    return this.TranslateBinary(" = ", expression.Left, expression.Right);
                 case DbExpressionKind.GreaterThan:
-                    return this.TranslateBinary(" > ", ((DbBinaryExpression)expression).Left, ((DbBinaryExpression)expression).Right);
+                    return this.TranslateBinary(" > ", expression.Left, expression.Right);
                 case DbExpressionKind.GreaterThanOrEquals:
-                    return this.TranslateBinary(" >= ", ((DbBinaryExpression)expression).Left, ((DbBinaryExpression)expression).Right);
+                    return this.TranslateBinary(" >= ", expression.Left, expression.Right);
                 case DbExpressionKind.LessThan:
-                    return this.TranslateBinary(" < ", ((DbBinaryExpression)expression).Left, ((DbBinaryExpression)expression).Right);
+                    return this.TranslateBinary(" < ", expression.Left, expression.Right);
                 case DbExpressionKind.LessThanOrEquals:
-                    return this.TranslateBinary(" <= ", ((DbBinaryExpression)expression).Left, ((DbBinaryExpression)expression).Right);
+                    return this.TranslateBinary(" <= ", expression.Left, expression.Right);
                 case DbExpressionKind.NotEquals:
-                    return this.TranslateBinary(" <> ", ((DbBinaryExpression)expression).Left, ((DbBinaryExpression)expression).Right);
+                    return this.TranslateBinary(" <> ", expression.Left, expression.Right);
             }
             throw new Exception();
         }
@@ -883,7 +883,7 @@ namespace JallaRel.Common.Entity
                 foreach (DbExpression argument in expression.Arguments)
                 {
                     builder.Append(separator);
-                    builder.Append(argument.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                    builder.Append(argument.Accept<SqlFragment>(this));
                     separator = ", ";
                 }
                 builder.Append(")");
@@ -921,11 +921,11 @@ namespace JallaRel.Common.Entity
                         // result property.
                         statement.GetGroupBy().Append(separator);
                         statement.GetSelect().Append(separator);
-                        SqlFragment keyFragment = keys.Current.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this);
+                        SqlFragment keyFragment = keys.Current.Accept<SqlFragment>(this);
                         statement.GetGroupBy().Append(keyFragment);
                         statement.GetSelect().Append(keyFragment);
                         statement.GetSelect().Append(" AS ");
-                        statement.GetSelect().Append(this.QuoteIdentifier(((EdmMember)keyProperty).Name));
+                        statement.GetSelect().Append(this.QuoteIdentifier(keyProperty.Name));
                         separator = ", ";
                         properties.MoveNext();
                     }
@@ -940,7 +940,7 @@ namespace JallaRel.Common.Entity
                         statement.GetSelect().Append(separator);
                         statement.GetSelect().Append(this.TranslateAggregate(aggregates.Current));
                         statement.GetSelect().Append(" AS ");
-                        statement.GetSelect().Append(this.QuoteIdentifier(((EdmMember)aggregateProperty).Name));
+                        statement.GetSelect().Append(this.QuoteIdentifier(aggregateProperty.Name));
                         separator = ", ";
                         properties.MoveNext();
                     }
@@ -974,7 +974,7 @@ namespace JallaRel.Common.Entity
         public override SqlFragment Visit(DbJoinExpression expression)
         {
             string joinText;
-            DbExpressionKind kind = ((DbExpression)expression).ExpressionKind;
+            DbExpressionKind kind = expression.ExpressionKind;
             if (kind == DbExpressionKind.FullOuterJoin)
             {
                 joinText = "FULL OUTER JOIN";
@@ -994,27 +994,27 @@ namespace JallaRel.Common.Entity
             List<DbExpressionBinding> inputs = new List<DbExpressionBinding>(2);
             inputs.Add(expression.Left);
             inputs.Add(expression.Right);
-            return this.TranslateJoin(inputs, ((DbExpression)expression).ExpressionKind, joinText, expression.JoinCondition);
+            return this.TranslateJoin(inputs, expression.ExpressionKind, joinText, expression.JoinCondition);
         }
 
         public override SqlFragment Visit(DbLikeExpression expression)
         {
             SqlStringBuilder builder = new SqlStringBuilder();
-            builder.Append(expression.Argument.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+            builder.Append(expression.Argument.Accept<SqlFragment>(this));
             builder.Append(" LIKE ");
-            builder.Append(expression.Pattern.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+            builder.Append(expression.Pattern.Accept<SqlFragment>(this));
             // ESCAPE is written only when the escape expression is not a null literal.
             if (expression.Escape.ExpressionKind != DbExpressionKind.Null)
             {
                 builder.Append(" ESCAPE ");
-                builder.Append(expression.Escape.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                builder.Append(expression.Escape.Accept<SqlFragment>(this));
             }
             return builder;
         }
 
         public override SqlFragment Visit(DbNewInstanceExpression expression)
         {
-            if (((DbExpression)expression).ResultType.EdmType.BuiltInTypeKind == BuiltInTypeKind.CollectionType)
+            if (expression.ResultType.EdmType.BuiltInTypeKind == BuiltInTypeKind.CollectionType)
             {
                 return this.TranslateNewInstance(expression);
             }
@@ -1031,7 +1031,7 @@ namespace JallaRel.Common.Entity
             DbNotExpression notExpression = expression.Argument as DbNotExpression;
             if (notExpression != null)
             {
-                return notExpression.Argument.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this);
+                return notExpression.Argument.Accept<SqlFragment>(this);
             }
             DbIsEmptyExpression isEmptyExpression = expression.Argument as DbIsEmptyExpression;
             if (isEmptyExpression != null)
@@ -1044,13 +1044,13 @@ namespace JallaRel.Common.Entity
                 return this.TranslateIsNull(isNullExpression, true);
             }
             DbComparisonExpression comparisonExpression = expression.Argument as DbComparisonExpression;
-            if (comparisonExpression != null && ((DbExpression)comparisonExpression).ExpressionKind == DbExpressionKind.Equals)
+            if (comparisonExpression != null && comparisonExpression.ExpressionKind == DbExpressionKind.Equals)
             {
-                return this.TranslateBinary(" <> ", ((DbBinaryExpression)comparisonExpression).Left, ((DbBinaryExpression)comparisonExpression).Right);
+                return this.TranslateBinary(" <> ", comparisonExpression.Left, comparisonExpression.Right);
             }
             SqlStringBuilder builder = new SqlStringBuilder();
             builder.Append(" NOT (");
-            builder.Append(expression.Argument.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+            builder.Append(expression.Argument.Accept<SqlFragment>(this));
             builder.Append(")");
             return builder;
         }
@@ -1101,7 +1101,7 @@ namespace JallaRel.Common.Entity
             }
             else
             {
-                statement.GetSelect().Append(expression.Projection.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                statement.GetSelect().Append(expression.Projection.Accept<SqlFragment>(this));
             }
             this.Symbols.ExitScope();
             SelectStack.Pop();
@@ -1116,7 +1116,7 @@ namespace JallaRel.Common.Entity
         /// </summary>
         public override SqlFragment Visit(DbPropertyExpression expression)
         {
-            SqlFragment instance = expression.Instance.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this);
+            SqlFragment instance = expression.Instance.Accept<SqlFragment>(this);
             if (expression.Instance is DbVariableReferenceExpression)
             {
                 // Clears the flag set by Visit(DbVariableReferenceExpression), marking the
@@ -1177,8 +1177,8 @@ namespace JallaRel.Common.Entity
         public override SqlFragment Visit(DbQuantifierExpression expression)
         {
             SqlStringBuilder builder = new SqlStringBuilder();
-            bool negatePredicate = ((DbExpression)expression).ExpressionKind == DbExpressionKind.All;
-            if (((DbExpression)expression).ExpressionKind == DbExpressionKind.Any)
+            bool negatePredicate = expression.ExpressionKind == DbExpressionKind.All;
+            if (expression.ExpressionKind == DbExpressionKind.Any)
             {
                 builder.Append("EXISTS (");
             }
@@ -1298,12 +1298,12 @@ namespace JallaRel.Common.Entity
                 builder.Append("DISTINCT ");
             }
             string separator = "";
-            using (IEnumerator<DbExpression> arguments = ((DbAggregate)functionAggregate).Arguments.GetEnumerator())
+            using (IEnumerator<DbExpression> arguments = functionAggregate.Arguments.GetEnumerator())
             {
                 while (arguments.MoveNext())
                 {
                     builder.Append(separator);
-                    builder.Append(arguments.Current.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                    builder.Append(arguments.Current.Accept<SqlFragment>(this));
                     separator = ", ";
                 }
             }
@@ -1323,7 +1323,7 @@ namespace JallaRel.Common.Entity
             {
                 builder.Append("(");
             }
-            builder.Append(left.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+            builder.Append(left.Accept<SqlFragment>(this));
             if (this.IsComplexExpression(left))
             {
                 builder.Append(")");
@@ -1333,7 +1333,7 @@ namespace JallaRel.Common.Entity
             {
                 builder.Append("(");
             }
-            builder.Append(right.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+            builder.Append(right.Accept<SqlFragment>(this));
             if (this.IsComplexExpression(right))
             {
                 builder.Append(")");
@@ -1360,7 +1360,7 @@ namespace JallaRel.Common.Entity
                 }
                 return statement;
             }
-            CollectionType collectionType = (CollectionType)((DbExpression)expression).ResultType.EdmType;
+            CollectionType collectionType = (CollectionType)expression.ResultType.EdmType;
             bool isScalarElement = collectionType.TypeUsage.EdmType.BuiltInTypeKind == BuiltInTypeKind.PrimitiveTypeKind;
             SqlStringBuilder builder = new SqlStringBuilder();
             string separator = "";
@@ -1374,7 +1374,7 @@ namespace JallaRel.Common.Entity
             {
                 builder.Append(separator);
                 builder.Append(" SELECT ");
-                builder.Append(argument.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                builder.Append(argument.Accept<SqlFragment>(this));
                 // Scalar elements get the column name X, so every branch of the union has a named
                 // column.
                 if (isScalarElement)
@@ -1407,7 +1407,7 @@ namespace JallaRel.Common.Entity
                 case DbExpressionKind.GroupBy:
                 case DbExpressionKind.Project:
                 case DbExpressionKind.Sort:
-                    statement = expression.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this) as SqlNode;
+                    statement = expression.Accept<SqlFragment>(this) as SqlNode;
                     break;
                 case DbExpressionKind.CrossApply:
                 case DbExpressionKind.CrossJoin:
@@ -1456,7 +1456,7 @@ namespace JallaRel.Common.Entity
             {
                 statement.GetWhere().Append("NOT (");
             }
-            statement.GetWhere().Append(predicate.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+            statement.GetWhere().Append(predicate.Accept<SqlFragment>(this));
             if (negatePredicate)
             {
                 statement.GetWhere().Append(")");
@@ -1472,7 +1472,7 @@ namespace JallaRel.Common.Entity
         /// </summary>
         protected SqlNode AliasSourceExpression(DbExpression expression, string alias, TypeUsage type, out SqlSourceFragment symbol)
         {
-            SqlFragment fragment = expression.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this);
+            SqlFragment fragment = expression.Accept<SqlFragment>(this);
             SqlNode statement = fragment as SqlNode;
             if (statement == null)
             {
@@ -1522,7 +1522,7 @@ namespace JallaRel.Common.Entity
         private SqlStringBuilder TranslateIsNull(DbIsNullExpression expression, bool negate)
         {
             SqlStringBuilder builder = new SqlStringBuilder();
-            builder.Append(expression.Argument.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+            builder.Append(expression.Argument.Accept<SqlFragment>(this));
             if (!negate)
             {
                 builder.Append(" IS NULL");
@@ -1570,7 +1570,7 @@ namespace JallaRel.Common.Entity
                 // Extents added past this index while the input is visited belong to that input.
                 // ProcessJoinInput collapses them when the input reused this statement.
                 int fromSymbolStart = statement.GetFromExtents().Count;
-                SqlFragment fromFragment = input.Expression.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this);
+                SqlFragment fromFragment = input.Expression.Accept<SqlFragment>(this);
                 isParentJoinStack.Pop();
                 this.ProcessJoinInput(fromFragment, statement, input, fromSymbolStart);
                 separator = joinText;
@@ -1586,7 +1586,7 @@ namespace JallaRel.Common.Entity
                     // The ON condition is visited with the join flag cleared, so a scan inside it
                     // builds a full statement instead of a bare table name.
                     isParentJoinStack.Push(false);
-                    statement.GetFrom().Append(joinCondition.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                    statement.GetFrom().Append(joinCondition.Accept<SqlFragment>(this));
                     isParentJoinStack.Pop();
                     break;
             }
@@ -1604,7 +1604,7 @@ namespace JallaRel.Common.Entity
         private SqlFragment TranslateRowProjection(DbNewInstanceExpression expression, List<string> columnTypes)
         {
             SqlStringBuilder builder = new SqlStringBuilder();
-            RowType rowType = ((DbExpression)expression).ResultType.EdmType as RowType;
+            RowType rowType = expression.ResultType.EdmType as RowType;
             if (rowType == null)
             {
                 throw new NotSupportedException();
@@ -1621,9 +1621,9 @@ namespace JallaRel.Common.Entity
                 EdmProperty property = properties[index];
                 builder.Append(separator);
                 builder.AppendLine();
-                builder.Append(argument.Accept<SqlFragment>((DbExpressionVisitor<SqlFragment>)this));
+                builder.Append(argument.Accept<SqlFragment>(this));
                 builder.Append(" AS ");
-                builder.Append(this.QuoteIdentifier(((EdmMember)property).Name));
+                builder.Append(this.QuoteIdentifier(property.Name));
                 separator = ", ";
                 columnTypes.Add(argument.ResultType.EdmType.Name);
             }

@@ -255,7 +255,7 @@ namespace JallaRel.PostgreSql.Entity
                         throw new ApplicationException("decimalPrecision must be greater or equal to decimalScale");
                     // 38 is the largest precision SqlDecimal allows, and the same limit is applied
                     // here.
-                    if (decimalPrecision > (byte)SqlDecimal.MaxPrecision)
+                    if (decimalPrecision > SqlDecimal.MaxPrecision)
                         throw new ApplicationException("decimalPrecision must be less than or equal to 38");
                     storeType = "numeric(" + decimalPrecision + "," + decimalScale + ")";
                     break;
