@@ -242,15 +242,13 @@ namespace JallaRel.Common.Entity
             {
                 // Precision and scale are set through IDbDataParameter because DbParameter does
                 // not expose them in this framework.
-                IDbDataParameter dbParam = (IDbDataParameter)parameter;
-                dbParam.Precision = precision;
+                ((IDbDataParameter)parameter).Precision = precision;
             }
 
             byte scale;
             if (TryGetScale(type, out scale))
             {
-                IDbDataParameter dbParam = (IDbDataParameter)parameter;
-                dbParam.Scale = scale;
+                ((IDbDataParameter)parameter).Scale = scale;
             }
         }
 

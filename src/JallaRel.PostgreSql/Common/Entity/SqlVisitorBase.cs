@@ -223,7 +223,7 @@ namespace JallaRel.Common.Entity
         {
             symbol = null;
             List<SqlSourceFragment> columns;
-            JoinSymbol oldJoinSymbol, result, joinSymbol;
+            JoinSymbol oldJoinSymbol, joinSymbol;
             // A statement without its own select list first gets one built from its extents, so
             // the derived table exposes explicit columns, renamed where needed. If its first
             // extent is a join, the new symbol is a nested join that keeps those columns for
@@ -238,8 +238,7 @@ namespace JallaRel.Common.Entity
                     joinSymbol.SetNestedJoin(true);
                     joinSymbol.SetColumnList(columns);
                     joinSymbol.SetFlattenedExtentList(oldJoinSymbol.GetFlattenedExtentList());
-                    result = joinSymbol;
-                    symbol = result;
+                    symbol = joinSymbol;
                 }
             }
             if (symbol == null)
@@ -280,15 +279,14 @@ namespace JallaRel.Common.Entity
         protected string GenerateSql(DbQueryCommandTree tree, out List<string> columnTypes)
         {
             SqlFragment result;
-            DbQueryCommandTree queryTree = tree;
             SelectStack = new Stack<SqlNode>();
             isParentJoinStack = new Stack<bool>();
             // Aliases and column names are compared ordinally, ignoring case.
             UsedAliases = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
             columnNames = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
-            if (BuiltInTypeKind.CollectionType == queryTree.Query.ResultType.EdmType.BuiltInTypeKind)
+            if (BuiltInTypeKind.CollectionType == tree.Query.ResultType.EdmType.BuiltInTypeKind)
             {
-                SqlNode statement = this.TranslateSource(queryTree.Query);
+                SqlNode statement = this.TranslateSource(tree.Query);
                 columnTypes = statement.GetColumnTypeNames();
                 statement.SetTopMost(true);
                 result = statement;
@@ -296,7 +294,7 @@ namespace JallaRel.Common.Entity
             else
             {
                 SqlStringBuilder builder = new SqlStringBuilder();
-                builder.Append(queryTree.Query.Accept<SqlFragment>(this));
+                builder.Append(tree.Query.Accept<SqlFragment>(this));
                 columnTypes = null;
                 result = builder;
             }
@@ -644,8 +642,7 @@ namespace JallaRel.Common.Entity
                 expression.Input,
                 expression.Apply
             };
-            DbExpressionKind kind = expression.ExpressionKind;
-            switch (kind)
+            switch (expression.ExpressionKind)
             {
                 case DbExpressionKind.CrossApply:
                     return this.TranslateJoin(inputs, DbExpressionKind.CrossJoin, "CROSS APPLY", null);
@@ -737,8 +734,6 @@ namespace JallaRel.Common.Entity
             {
                 throw new NotSupportedException();
             }
-            DateTime dateTime;
-            string text;
             switch (typeKind)
             {
                 case PrimitiveTypeKind.Binary:
@@ -753,8 +748,7 @@ namespace JallaRel.Common.Entity
                 // result type's EDM name. The fractional part of the seconds is not written.
                 case PrimitiveTypeKind.DateTime:
                     builder.Append("CAST(");
-                    dateTime = (DateTime)expression.Value;
-                    builder.Append(this.QuoteString(dateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
+                    builder.Append(this.QuoteString(((DateTime)expression.Value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
                     builder.Append(" AS ");
                     builder.Append(expression.ResultType.EdmType.Name);
                     builder.Append(")");
@@ -762,8 +756,7 @@ namespace JallaRel.Common.Entity
                 case PrimitiveTypeKind.Decimal:
                     // Invariant formatting keeps a dot as the decimal separator whatever the
                     // current culture.
-                    text = ((decimal)expression.Value).ToString(CultureInfo.InvariantCulture);
-                    builder.Append(text);
+                    builder.Append(((decimal)expression.Value).ToString(CultureInfo.InvariantCulture));
                     return builder;
                 case PrimitiveTypeKind.Double:
                     builder.Append(((double)expression.Value).ToString(CultureInfo.InvariantCulture));
@@ -1078,8 +1071,7 @@ namespace JallaRel.Common.Entity
         public override SqlFragment Visit(DbParameterReferenceExpression expression)
         {
             SqlStringBuilder builder = new SqlStringBuilder();
-            string parameterName = expression.ParameterName;
-            builder.Append(":" + parameterName);
+            builder.Append(":" + expression.ParameterName);
             return builder;
         }
 
@@ -1492,11 +1484,9 @@ namespace JallaRel.Common.Entity
                 symbol = statement.GetFromExtents()[0];
                 return statement;
             }
-            JoinSymbol result;
             JoinSymbol joinSymbol = new JoinSymbol(alias, type, statement.GetFromExtents());
             joinSymbol.SetFlattenedExtentList(statement.GetAllJoinExtents());
-            result = joinSymbol;
-            symbol = result;
+            symbol = joinSymbol;
             statement.GetFromExtents().Clear();
             statement.GetFromExtents().Add(symbol);
             return statement;
@@ -1550,10 +1540,9 @@ namespace JallaRel.Common.Entity
             }
             this.Symbols.EnterScope();
             string separator = "";
-            int inputCount = inputs.Count;
             bool isLeftMostInput = true;
             int index;
-            for (index = 0; index < inputCount; index++)
+            for (index = 0; index < inputs.Count; index++)
             {
                 DbExpressionBinding input = inputs[index];
                 if (separator != "")
@@ -1678,8 +1667,7 @@ namespace JallaRel.Common.Entity
 
         protected void AppendFunctionName(SqlStringBuilder builder, EdmFunction function)
         {
-            string name = function.Name;
-            builder.Append(name);
+            builder.Append(function.Name);
         }
 
         /// <summary>

@@ -40,8 +40,7 @@ namespace JallaRel.PostgreSql.Entity
         {
             // The manifest is not used when building the text; SQL generation depends only on the
             // tree.
-            DbCommand command = CreateCommand(providerManifest, commandTree);
-            return CreateCommandDefinition(command);
+            return CreateCommandDefinition(CreateCommand(providerManifest, commandTree));
         }
 
         private PgSqlParameter CreateSqlParameter(KeyValuePair<string, TypeUsage> constant)

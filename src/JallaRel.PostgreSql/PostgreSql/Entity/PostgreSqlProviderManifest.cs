@@ -181,8 +181,7 @@ namespace JallaRel.PostgreSql.Entity
 
             // If the resource name does not match an embedded resource exactly,
             // GetManifestResourceStream returns null and XmlReader.Create fails.
-            var stream = typeof(PostgreSqlProviderManifest).Assembly.GetManifestResourceStream("JallaRel.PostgreSql.Entity.ProviderManifest.xml");
-            return XmlReader.Create(stream);
+            return XmlReader.Create(typeof(PostgreSqlProviderManifest).Assembly.GetManifestResourceStream("JallaRel.PostgreSql.Entity.ProviderManifest.xml"));
         }
 
         public override ReadOnlyCollection<EdmFunction> GetStoreFunctions()
@@ -196,13 +195,11 @@ namespace JallaRel.PostgreSql.Entity
         /// </summary>
         XmlReader GetStoreSchemaDescription()
         {
-            var stream = GetType().Assembly.GetManifestResourceStream("JallaRel.PostgreSql.Entity.StoreSchemaDefinition.ssdl");
-            return XmlReader.Create(stream);
+            return XmlReader.Create(GetType().Assembly.GetManifestResourceStream("JallaRel.PostgreSql.Entity.StoreSchemaDefinition.ssdl"));
         }
         XmlReader GetStoreSchemaMapping()
         {
-            var stream = GetType().Assembly.GetManifestResourceStream("JallaRel.PostgreSql.Entity.StoreSchemaMapping.msl");
-            return XmlReader.Create(stream);
+            return XmlReader.Create(GetType().Assembly.GetManifestResourceStream("JallaRel.PostgreSql.Entity.StoreSchemaMapping.msl"));
         }
 
         /// <summary>
@@ -224,8 +221,7 @@ namespace JallaRel.PostgreSql.Entity
                 case PrimitiveTypeKind.Binary:
                     // Binary always maps to variable-length bytea with no MaxLength, whatever
                     // facets the model type has.
-                    var binaryType = TypeUsage.CreateBinaryTypeUsage(StoreTypeNameToStorePrimitiveType["bytea"], false);
-                    return binaryType;
+                    return TypeUsage.CreateBinaryTypeUsage(StoreTypeNameToStorePrimitiveType["bytea"], false);
                 case PrimitiveTypeKind.Boolean:
                     return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType["boolean"]);
                 case PrimitiveTypeKind.Byte:
@@ -241,8 +237,7 @@ namespace JallaRel.PostgreSql.Entity
                     byte scale;
                     if (!EdmTypeHelpers.TryGetScale(edmType, out scale))
                         scale = 0;
-                    var decimalType = TypeUsage.CreateDecimalTypeUsage(StoreTypeNameToStorePrimitiveType["decimal"], precision, scale);
-                    return decimalType;
+                    return TypeUsage.CreateDecimalTypeUsage(StoreTypeNameToStorePrimitiveType["decimal"], precision, scale);
 
                 case PrimitiveTypeKind.Double:
                     // Double maps to the store type "float".
@@ -303,8 +298,7 @@ namespace JallaRel.PostgreSql.Entity
 
         public override System.Collections.ObjectModel.ReadOnlyCollection<FacetDescription> GetFacetDescriptions(EdmType edmType)
         {
-            var retorno = base.GetFacetDescriptions(edmType);
-            return retorno;
+            return base.GetFacetDescriptions(edmType);
         }
 
         public string Provider
