@@ -43,13 +43,13 @@ namespace JallaRel.PostgreSql.Entity
             return CreateCommandDefinition(CreateCommand(providerManifest, commandTree));
         }
 
-        private PgSqlParameter CreateSqlParameter(KeyValuePair<string, TypeUsage> constant)
+        private PgSqlParameter CreateSqlParameter(KeyValuePair<string, TypeUsage> definition)
         {
             PgSqlParameter parameter = new PgSqlParameter();
-            parameter.ParameterName = constant.Key;
+            parameter.ParameterName = definition.Key;
             // Direction, nullability, DbType, size, precision and scale all come from the facets
             // of the given TypeUsage.
-            EdmTypeHelpers.SetParameterType(parameter, constant.Value);
+            EdmTypeHelpers.SetParameterType(parameter, definition.Value);
 
             return parameter;
         }

@@ -53,12 +53,12 @@ namespace JallaRel.PostgreSql.Entity
             {
                 // case of select statement
 
-                foreach (KeyValuePair<string, TypeUsage> constant in commandTree.Parameters)
+                foreach (KeyValuePair<string, TypeUsage> definition in commandTree.Parameters)
                 {
                     PgSqlParameter parameter = new PgSqlParameter();
                     // Query parameters come from the tree's parameter list so their types match
                     // what the generated SQL refers to.
-                    SqlVisitorBase.BindParameter(parameter, constant);
+                    SqlVisitorBase.BindParameter(parameter, definition);
                     command.Parameters.Add(parameter);
                 }
 
@@ -107,12 +107,12 @@ namespace JallaRel.PostgreSql.Entity
 
         public override SqlFragment Visit(DbConstantExpression e)
         {
-            PrimitiveTypeKind primitiveType;
+            PrimitiveTypeKind typeKind;
             SqlStringBuilder result = new SqlStringBuilder();
-            if (!EdmTypeHelpers.TryGetPrimitiveKind(e.ResultType, out primitiveType))
+            if (!EdmTypeHelpers.TryGetPrimitiveKind(e.ResultType, out typeKind))
                 throw new NotSupportedException();
 
-            switch (primitiveType)
+            switch (typeKind)
             {
                 case PrimitiveTypeKind.Boolean:
                     // PostgreSQL takes the boolean literals true and false, not 1 and 0.
@@ -149,19 +149,19 @@ namespace JallaRel.PostgreSql.Entity
 
         public override SqlFragment Visit(DbSkipExpression e)
         {
-            SqlSourceFragment parent;
-            PgSqlStatementWithDistinct result = (PgSqlStatementWithDistinct)AliasSourceExpression(e.Input.Expression, e.Input.VariableName, e.Input.VariableType, out parent);
+            SqlSourceFragment fromSymbol;
+            PgSqlStatementWithDistinct result = (PgSqlStatementWithDistinct)AliasSourceExpression(e.Input.Expression, e.Input.VariableName, e.Input.VariableType, out fromSymbol);
             // Skip needs its own statement; if the current one cannot take another clause here it
             // is wrapped as a subquery first.
             if (!base.CanFlatten(result, e.ExpressionKind))
             {
-                result = (PgSqlStatementWithDistinct)AliasSource(result, e.Input.VariableName, e.Input.VariableType, out parent);
+                result = (PgSqlStatementWithDistinct)AliasSource(result, e.Input.VariableName, e.Input.VariableType, out fromSymbol);
             }
 
             // The input is named by its variable and ordered by the skip's own sort keys.
             SelectStack.Push(result);
             Symbols.EnterScope();
-            AddSymbolAlias(result, e.Input.VariableName, parent);
+            AddSymbolAlias(result, e.Input.VariableName, fromSymbol);
             AppendSortClauses(result.GetOrderBy(), e.SortOrder);
             Symbols.ExitScope();
             SelectStack.Pop();
@@ -194,7 +194,7 @@ namespace JallaRel.PostgreSql.Entity
             PrimitiveType sourceType = (PrimitiveType)type.EdmType;
             string storeType = null;
             bool isFixedLength = false;
-            int lenthVal = 0;
+            int maxLength = 0;
             // Used only if the kind is not String; string lengths always overwrite it.
             string length = "65536";
             bool isUnicode = true;
@@ -209,18 +209,18 @@ namespace JallaRel.PostgreSql.Entity
                 case PrimitiveTypeKind.String:
                     isUnicode = EdmTypeHelpers.GetFacetValueOrDefault<bool>(type, FacetNames.Unicode);
                     isFixedLength = EdmTypeHelpers.GetFacetValueOrDefault<bool>(type, FacetNames.FixedLength);
-                    lenthVal = EdmTypeHelpers.GetFacetValueOrDefault<int>(type, FacetNames.MaxLength);
+                    maxLength = EdmTypeHelpers.GetFacetValueOrDefault<int>(type, FacetNames.MaxLength);
 
                     // The unicode and non-unicode maximum markers are both treated as unbounded
                     // and become length 65535, e.g. an nvarchar(max) value becomes
                     // ::varchar(65535).
-                    if ((isUnicode && lenthVal == 1073741823) || (!isUnicode && lenthVal == Int32.MaxValue))
+                    if ((isUnicode && maxLength == 1073741823) || (!isUnicode && maxLength == Int32.MaxValue))
                     {
                         length = "65535";
                     }
                     else
                     {
-                        length = lenthVal.ToString(CultureInfo.InvariantCulture);
+                        length = maxLength.ToString(CultureInfo.InvariantCulture);
                     }
 
                     if (isFixedLength)
