@@ -63,13 +63,13 @@ namespace JallaRel.Common.Web.Providers
         #region Members
 
         private string _appname;
-        private string _confName;
+        private string _defaultName;
         private string _connectionString;
-        private string _description;
+        private string _defaultDescription;
         private ConnectionStringSettings _connStrSettings;
         private readonly DbProviderFactory _dbProviderFactory;
-        private bool _eventLog;
-        private string _evt = "Application";
+        private bool _writeExceptionsToEventLog;
+        private string _eventLogName = "Application";
         private string _messageExceptions = "An exception occurred. Please contact your administrator.";
         private DbMembershipProvider2 _accessor;
         #endregion
@@ -82,8 +82,8 @@ namespace JallaRel.Common.Web.Providers
         protected DbProfileProvider(string defaultName, string defaultDescription, DbProviderFactory provider)
             : base()
         {
-            _confName = defaultName;
-            _description = defaultDescription;
+            _defaultName = defaultName;
+            _defaultDescription = defaultDescription;
             _dbProviderFactory = provider;
         }
         #endregion
@@ -99,8 +99,8 @@ namespace JallaRel.Common.Web.Providers
 
         public bool WriteExceptionsToEventLog
         {
-            get { return _eventLog; }            
-            set { _eventLog = value; }
+            get { return _writeExceptionsToEventLog; }            
+            set { _writeExceptionsToEventLog = value; }
         }
         #endregion
 
@@ -116,14 +116,14 @@ namespace JallaRel.Common.Web.Providers
                 throw new ArgumentNullException("config");
 
             if (string.IsNullOrEmpty(name))
-                name = _confName;
+                name = _defaultName;
 
             // An empty description is replaced with the default supplied to the constructor before
             // the base class reads it.
             if (string.IsNullOrEmpty(config["description"]))
             {
                 config.Remove("description");
-                config.Add("description", _description);
+                config.Add("description", _defaultDescription);
             }
 
             base.Initialize(name, config);
@@ -1233,11 +1233,11 @@ namespace JallaRel.Common.Web.Providers
         private void WriteToEventLog(Exception e, string action)
         {
             
-            // Entries use the configured provider name as the event source and are written to the
+            // Entries use the provider's default name as the event source and are written to the
             // Application log.
             EventLog log = new EventLog();
-            log.Source = _confName;
-            log.Log = _evt;
+            log.Source = _defaultName;
+            log.Log = _eventLogName;
 
             string message = "An exception occurred communicating with the data source.\n\n";
             message += "Action: " + action + "\n\n";
