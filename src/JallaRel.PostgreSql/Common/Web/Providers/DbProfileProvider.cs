@@ -211,10 +211,10 @@ namespace JallaRel.Common.Web.Providers
                             tran.Commit();
                             return settings;
                         }
-                        Guid userIdAux = (Guid)userId;
+                        Guid userGuid = (Guid)userId;
 
                         IDbCommand command = CustomCommandBuilder("SELECT propertynames, propertyvaluesstring, propertyvaluesbinary FROM aspnet_profiles WHERE userid = :userid", conn);
-                        command.Parameters.Add(CustomParameterBuilder("userid", DbType.Guid, userIdAux));
+                        command.Parameters.Add(CustomParameterBuilder("userid", DbType.Guid, userGuid));
                         IDataReader reader = command.ExecuteReader();
                         if (reader.Read())
                         {
@@ -1113,9 +1113,9 @@ namespace JallaRel.Common.Web.Providers
             for (int i = 0; i < names.Length; i += 4)
             {
                 string name = names[i];
-                SettingsPropertyValue pp = properties[name];
+                SettingsPropertyValue propertyValue = properties[name];
 
-                if (pp != null)
+                if (propertyValue != null)
                 {
                     Int32 startPos = int.Parse(names[i + 2], CultureInfo.InvariantCulture);
                     Int32 length = int.Parse(names[i + 3], CultureInfo.InvariantCulture);
@@ -1123,21 +1123,21 @@ namespace JallaRel.Common.Web.Providers
                     // A length of -1 is the null marker written by EncodeProfileData. It is
                     // honoured only for reference types; a value type keeps its default from the
                     // property definition.
-                    if (length == -1 && !pp.Property.PropertyType.IsValueType)
+                    if (length == -1 && !propertyValue.Property.PropertyType.IsValueType)
                     {
-                        pp.PropertyValue = null;
-                        pp.IsDirty = false;
-                        pp.Deserialized = true;
+                        propertyValue.PropertyValue = null;
+                        propertyValue.IsDirty = false;
+                        propertyValue.Deserialized = true;
                     }
                     else if (names[i + 1] == "S" && startPos >= 0 && length > 0 && values.Length >= startPos + length)
                     {
-                        pp.SerializedValue = values.Substring(startPos, length);
+                        propertyValue.SerializedValue = values.Substring(startPos, length);
                     }
                     else if (names[i + 1] == "B" && startPos >= 0 && length > 0 && buf.Length >= startPos + length)
                     {
                         byte[] buff = new byte[length];
                         Buffer.BlockCopy(buf, startPos, buff, 0, length);
-                        pp.SerializedValue = buff;
+                        propertyValue.SerializedValue = buff;
                     }
                 }
             }
@@ -1151,17 +1151,17 @@ namespace JallaRel.Common.Web.Providers
 
             try
             {
-                foreach (SettingsPropertyValue pp in properties)
+                foreach (SettingsPropertyValue propertyValue in properties)
                 {
                     // Anonymous users only store properties whose AllowAnonymous attribute is
                     // true. The cast assumes the attribute is always present in the property's
                     // attribute table.
-                    if (!userIsAuthenticated && !(bool)pp.Property.Attributes["AllowAnonymous"])
+                    if (!userIsAuthenticated && !(bool)propertyValue.Property.Attributes["AllowAnonymous"])
                         continue;
 
                     // Values never changed and still at their default are not written, so they
                     // fall back to the default when read back.
-                    if (!pp.IsDirty && pp.UsingDefaultValue)
+                    if (!propertyValue.IsDirty && propertyValue.UsingDefaultValue)
                         continue;
                     //
                     // Length of -1 means that value is Null.
@@ -1171,22 +1171,22 @@ namespace JallaRel.Common.Web.Providers
                     Int32 length = 0;
                     string strValue = null;
 
-                    if (pp.Deserialized && pp.PropertyValue == null)
+                    if (propertyValue.Deserialized && propertyValue.PropertyValue == null)
                     {
                         length = -1;
                     }
                     else
                     {
-                        object propValue = pp.SerializedValue;
-                        if (propValue == null)
+                        object serializedValue = propertyValue.SerializedValue;
+                        if (serializedValue == null)
                         {
                             length = -1;
                         }
                         else
                         {
-                            if (propValue is String)
+                            if (serializedValue is String)
                             {
-                                strValue = (string)propValue;
+                                strValue = (string)serializedValue;
                                 length = strValue.Length;
                                 // The start position is taken before this value is appended below,
                                 // so it equals the character offset of the value within the
@@ -1195,7 +1195,7 @@ namespace JallaRel.Common.Web.Providers
                             }
                             else
                             {
-                                byte[] b = (Byte[])propValue;
+                                byte[] b = (Byte[])serializedValue;
 
                                 // Binary values go into one stream one after another. Start is the
                                 // byte offset at which this value begins, so two values of 4 and 6
@@ -1210,7 +1210,7 @@ namespace JallaRel.Common.Web.Providers
 
                     // Each entry ends with ':', so the names string always ends in a separator and
                     // is empty only when no property was written.
-                    names.Append(pp.Name + ":" + (strValue != null ? "S" : "B") + ":" + startPos.ToString(CultureInfo.InvariantCulture) + ":" + length.ToString(CultureInfo.InvariantCulture) + ":");
+                    names.Append(propertyValue.Name + ":" + (strValue != null ? "S" : "B") + ":" + startPos.ToString(CultureInfo.InvariantCulture) + ":" + length.ToString(CultureInfo.InvariantCulture) + ":");
 
                     if (strValue != null)
                         values.Append(strValue);
