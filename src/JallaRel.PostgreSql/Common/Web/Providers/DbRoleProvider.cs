@@ -35,7 +35,7 @@ namespace JallaRel.Common.Web.Providers
         private readonly string defaultName;
         private readonly string defaultDescription;
 
-        private string pApplicationName;
+        private string applicationName;
 
         private readonly DbProviderFactory provider;
 
@@ -64,8 +64,8 @@ namespace JallaRel.Common.Web.Providers
 
         public override string ApplicationName
         {
-            get { return pApplicationName; }
-            set { pApplicationName = value; }
+            get { return applicationName; }
+            set { applicationName = value; }
         }
 
 
@@ -96,7 +96,7 @@ namespace JallaRel.Common.Web.Providers
 
             // These reads come after base.Initialize and before RejectUnrecognizedAttributes, so
             // the known keys are taken out before leftover ones are rejected.
-            pApplicationName = ConfigHelper.ReadApplicationName(config);
+            applicationName = ConfigHelper.ReadApplicationName(config);
             this.connectionString
                 = ConfigHelper.GetConnectionString(config);
 
@@ -161,7 +161,7 @@ namespace JallaRel.Common.Web.Providers
             else
             {
                 // check username existence
-                if (!UserExistence(username))
+                if (!UserExists(username))
                     throw new ProviderException("Invalid user name");
 
                 // check role existence
@@ -182,7 +182,7 @@ namespace JallaRel.Common.Web.Providers
             if (result == null || result.Length == 0)
             {
                 // check username existence
-                if (!UserExistence(username))
+                if (!UserExists(username))
                     throw new ProviderException("Invalid user name");
             }
             return result;
@@ -293,7 +293,7 @@ namespace JallaRel.Common.Web.Providers
             return result > 0;
         }
 
-        private bool UserExistence(string username)
+        private bool UserExists(string username)
         {
             if (String.IsNullOrEmpty(username)) throw new ArgumentException(MSG_USER_NAME_NOT_DEFINED);
 
@@ -460,25 +460,25 @@ namespace JallaRel.Common.Web.Providers
 
                 try
                 {
-                    string sql1 = "SELECT u.userid, r.roleid FROM aspnet_users u, aspnet_roles r WHERE LOWER(u.applicationname) = :applicationname and LOWER(u.applicationname) = LOWER(r.applicationname) AND LOWER(u.username) = :username AND LOWER(r.rolename) = :rolename";
-                    IDbCommand cmd1 = this.CreateCommand(sql1, conn);
-                    cmd1.Transaction = tran;
+                    string selectIdsSql = "SELECT u.userid, r.roleid FROM aspnet_users u, aspnet_roles r WHERE LOWER(u.applicationname) = :applicationname and LOWER(u.applicationname) = LOWER(r.applicationname) AND LOWER(u.username) = :username AND LOWER(r.rolename) = :rolename";
+                    IDbCommand selectIdsCmd = this.CreateCommand(selectIdsSql, conn);
+                    selectIdsCmd.Transaction = tran;
                     DbParameter paramApplicationName = this.CreateParameter("applicationname", DbType.String, 255, ApplicationName.ToLower());
                     // The name parameters start empty and are filled in for each pair, so the two
                     // commands are built once and reused.
                     DbParameter paramUserName = this.CreateParameter("username", DbType.String, 255, "");
                     DbParameter paramRoleName = this.CreateParameter("rolename", DbType.String, 255, "");
-					cmd1.Parameters.Add(paramApplicationName);
-                    cmd1.Parameters.Add(paramUserName);
-                    cmd1.Parameters.Add(paramRoleName);
+					selectIdsCmd.Parameters.Add(paramApplicationName);
+                    selectIdsCmd.Parameters.Add(paramUserName);
+                    selectIdsCmd.Parameters.Add(paramRoleName);
 
-                    string sql2 = "INSERT INTO aspnet_usersinroles (userid, roleid) VALUES (:userid, :roleid)";
-                    IDbCommand cmd2 = this.CreateCommand(sql2, conn);
-                    cmd2.Transaction = tran;
+                    string insertSql = "INSERT INTO aspnet_usersinroles (userid, roleid) VALUES (:userid, :roleid)";
+                    IDbCommand insertCmd = this.CreateCommand(insertSql, conn);
+                    insertCmd.Transaction = tran;
                     DbParameter paramUserId = this.CreateParameter("userid", DbType.Guid, 255, null);
                     DbParameter paramRoleId = this.CreateParameter("roleid", DbType.Guid, 255, null);
-                    cmd2.Parameters.Add(paramUserId);
-                    cmd2.Parameters.Add(paramRoleId);
+                    insertCmd.Parameters.Add(paramUserId);
+                    insertCmd.Parameters.Add(paramRoleId);
                     // Every user is paired with every role: 2 users and 3 roles give 6 lookups and
                     // 6 inserts. A null array throws NullReferenceException inside the
                     // transaction.
@@ -496,9 +496,9 @@ namespace JallaRel.Common.Web.Providers
 
                             paramUserName.Value = username.ToLower();
                             paramRoleName.Value = roleName.ToLower();
-                            // The reader is closed before cmd2 runs because the connection cannot
+                            // The reader is closed before insertCmd runs because the connection cannot
                             // execute another command while a reader is open.
-                            IDataReader reader = cmd1.ExecuteReader();
+                            IDataReader reader = selectIdsCmd.ExecuteReader();
                             if (reader.Read())
                             {
                                 Guid userid = (Guid)ReadField(reader, 0, DbType.Guid);
@@ -506,7 +506,7 @@ namespace JallaRel.Common.Web.Providers
                                 ApplyParameterInfo(paramUserId, DbType.Guid, userid);
                                 ApplyParameterInfo(paramRoleId, DbType.Guid, roleid);
                                 reader.Close();
-                                cmd2.ExecuteNonQuery();
+                                insertCmd.ExecuteNonQuery();
                             }
                             else
                             {
@@ -589,15 +589,15 @@ namespace JallaRel.Common.Web.Providers
 
                     // The two application name parameters carry the same value;
                     // SqlRemoveUsersFromRoles names the placeholder twice, once per subquery.
-                    var param1 = CreateParameter("applicationname1", DbType.String, 255, ApplicationName.ToLower());
-                    var param2 = CreateParameter("rolename", DbType.String, 255, "");
-                    var param3 = CreateParameter("applicationname2", DbType.String, 255, ApplicationName.ToLower());
-                    var param4 = CreateParameter("username", DbType.String, 255, "");
+                    var paramApplicationName1 = CreateParameter("applicationname1", DbType.String, 255, ApplicationName.ToLower());
+                    var paramRoleName = CreateParameter("rolename", DbType.String, 255, "");
+                    var paramApplicationName2 = CreateParameter("applicationname2", DbType.String, 255, ApplicationName.ToLower());
+                    var paramUserName = CreateParameter("username", DbType.String, 255, "");
 
-                    cmd.Parameters.Add(param1);
-                    cmd.Parameters.Add(param2);
-                    cmd.Parameters.Add(param3);
-                    cmd.Parameters.Add(param4);
+                    cmd.Parameters.Add(paramApplicationName1);
+                    cmd.Parameters.Add(paramRoleName);
+                    cmd.Parameters.Add(paramApplicationName2);
+                    cmd.Parameters.Add(paramUserName);
 
                     for (int i = 0; i < usernames.Length; i++)
                     {
@@ -611,8 +611,8 @@ namespace JallaRel.Common.Web.Providers
                             string roleName = roleNames[j];
                             if (String.IsNullOrEmpty(roleName)) throw new ArgumentException(MSG_ROLE_NAME_NOT_DEFINED);
 
-                            param2.Value = roleName.ToLower();
-                            param4.Value = username.ToLower();
+                            paramRoleName.Value = roleName.ToLower();
+                            paramUserName.Value = username.ToLower();
                             // A pair that does not exist deletes no rows and raises no error.
                             cmd.ExecuteNonQuery();
                         }
@@ -706,7 +706,7 @@ namespace JallaRel.Common.Web.Providers
             return (string[])roles.ToArray(typeof(string));
         }
 
-        private bool UsersInRole(string matchColumn, string matchValue, bool useLike, bool useEquals)
+        private bool UsersInRole(string matchColumn, string matchValue, bool useLike, bool matchCase)
         {
             DbConnection conn = this.provider.CreateConnection();
             conn.ConnectionString = this.connectionString;
@@ -714,7 +714,7 @@ namespace JallaRel.Common.Web.Providers
             string Sql = "SELECT COUNT(*) FROM aspnet_users u, aspnet_roles r, aspnet_usersinroles ur WHERE LOWER(u.applicationname) = :applicationname AND LOWER(r.applicationname) = LOWER(u.applicationname) AND u.userid = ur.userid AND r.roleid = ur.roleid AND ";
             // DeleteRole passes false for both flags, so it gets a case-insensitive equality test
             // against a lowered value.
-            if (useEquals)
+            if (matchCase)
             {
                 if (!useLike) Sql = Sql + matchColumn + " = :" + matchColumn;
                 else Sql = Sql + matchColumn + " LIKE :" + matchColumn;
