@@ -44,10 +44,10 @@ namespace JallaRel.PostgreSql.Web.Providers
 				case DbType.Guid:
 					// Reverses the Guid conversion: the 128 stored bits are packed back into the
 					// 16 bytes of the Guid.
-					System.Collections.BitArray arr = ((PgSqlDataReader)reader).GetBitArray(i);
-					byte[] b = new byte[16];
-					arr.CopyTo(b, 0);
-					return new System.Guid(b);
+					System.Collections.BitArray bitArray = ((PgSqlDataReader)reader).GetBitArray(i);
+					byte[] bytes = new byte[16];
+					bitArray.CopyTo(bytes, 0);
+					return new System.Guid(bytes);
 				default:
 					return reader.GetValue(i);
 			}
