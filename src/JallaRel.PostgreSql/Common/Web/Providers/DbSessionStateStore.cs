@@ -22,14 +22,14 @@ namespace JallaRel.Common.Web.Providers
 	/// </summary>
 	public abstract class DbSessionStateStore : SessionStateStoreProviderBase
 	{
-		private SessionStateSection pConfig;   // Web.config configuration
+		private SessionStateSection sessionStateConfig;   // Web.config configuration
 		private string connectionString;
 		private readonly string eventLog = "Application";   // Event Viewer
 		private readonly string exceptionMessage = "An exception occurred. Please contact your administrator.";
 		private readonly string defaultName;
 		private readonly string defaultDescription;
 		private string appName;
-		private readonly DbProviderFactory fProviderFactory;
+		private readonly DbProviderFactory providerFactory;
 		private bool writeExceptionsToEventLog = false;
 
 		/// <summary>
@@ -56,7 +56,7 @@ namespace JallaRel.Common.Web.Providers
 		{
 			this.defaultName = defaultName;
 			this.defaultDescription = defaultDescription;
-			this.fProviderFactory = provider;
+			this.providerFactory = provider;
 		}
 
 		#endregion
@@ -112,7 +112,7 @@ namespace JallaRel.Common.Web.Providers
 			// The sessionState timeout read here drives expiry in ReleaseItemExclusive and
 			// ResetItemTimeout. It is also the timeout given to an item built from an
 			// uninitialized row.
-			pConfig = (SessionStateSection)cfg.GetSection("system.web/sessionState");
+			sessionStateConfig = (SessionStateSection)cfg.GetSection("system.web/sessionState");
 
 			this.connectionString = ConfigHelper.GetConnectionString(config);
 
@@ -153,29 +153,29 @@ namespace JallaRel.Common.Web.Providers
 		{
 			// Items are stored as a Base64 string. The parameter is typed Binary, but its value is
 			// that string and its size is the string length.
-			string serializedItems1 = Serialize((SessionStateItemCollection)item.Items);
+			string serializedItems = Serialize((SessionStateItemCollection)item.Items);
 
-			DbConnection conn = this.fProviderFactory.CreateConnection();
+			DbConnection conn = this.providerFactory.CreateConnection();
 			conn.ConnectionString = this.connectionString;
 
 			IDbCommand cmd;
-			IDbCommand emptycmd = null;
+			IDbCommand deleteExpiredCmd = null;
 
 			// For a new item, an expired row with the same id is deleted before the insert runs. A
 			// row that has not yet expired is left in place.
 			if (newItem)
 			{
 				// Delete old expired record for session id
-				emptycmd =
+				deleteExpiredCmd =
 					CreateCommand(
 @"DELETE FROM aspnet_sessions WHERE sessionid = :sessionid 
   AND LOWER(applicationname) = :applicationname  
   AND expires < :expires", conn);
-				emptycmd.Parameters.Add(CreateParameter("sessionid", DbType.String, 80, id));
+				deleteExpiredCmd.Parameters.Add(CreateParameter("sessionid", DbType.String, 80, id));
 				// Every lookup compares LOWER(applicationname) with the lower-cased name. Rows
 				// match whatever case the name was inserted with.
-				emptycmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, this.ApplicationName.ToLower()));
-				emptycmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now));
+				deleteExpiredCmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, this.ApplicationName.ToLower()));
+				deleteExpiredCmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now));
 
 				// Insert new session record
 				cmd = CreateCommand(
@@ -213,7 +213,7 @@ namespace JallaRel.Common.Web.Providers
 				cmd.Parameters.Add(CreateParameter("lockid", DbType.Int32, 0));
 				cmd.Parameters.Add(CreateParameter("timeout", DbType.Int32, item.Timeout));
 				cmd.Parameters.Add(CreateParameter("locked", DbType.Boolean, false));
-				cmd.Parameters.Add(CreateParameter("sessionitems", DbType.Binary, serializedItems1.Length, serializedItems1));
+				cmd.Parameters.Add(CreateParameter("sessionitems", DbType.Binary, serializedItems.Length, serializedItems));
 				cmd.Parameters.Add(CreateParameter("flags", DbType.Int32, 0));
 			}
 			else
@@ -231,7 +231,7 @@ namespace JallaRel.Common.Web.Providers
   AND lockid = :lockid", conn);
 
 				cmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now.AddMinutes((Double)item.Timeout)));
-				cmd.Parameters.Add(CreateParameter("sessionitems", DbType.Binary, serializedItems1.Length, serializedItems1));
+				cmd.Parameters.Add(CreateParameter("sessionitems", DbType.Binary, serializedItems.Length, serializedItems));
 				cmd.Parameters.Add(CreateParameter("locked", DbType.Boolean, false));
 				cmd.Parameters.Add(CreateParameter("sessionid", DbType.String, 80, id));
 				cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, this.ApplicationName.ToLower()));
@@ -243,9 +243,9 @@ namespace JallaRel.Common.Web.Providers
 			try
 			{
 				conn.Open();
-				if (emptycmd != null)
+				if (deleteExpiredCmd != null)
 				{
-					emptycmd.ExecuteNonQuery();
+					deleteExpiredCmd.ExecuteNonQuery();
 				}
 
 				cmd.ExecuteNonQuery();
@@ -304,7 +304,7 @@ namespace JallaRel.Common.Web.Providers
 			locked = false;
 			actionFlags = 0;
 
-			DbConnection conn = this.fProviderFactory.CreateConnection();
+			DbConnection conn = this.providerFactory.CreateConnection();
 			conn.ConnectionString = this.connectionString;
 			IDbCommand cmd = null;
 			IDataReader reader = null;
@@ -441,7 +441,7 @@ namespace JallaRel.Common.Web.Providers
 					// sessionState timeout. Any other row is decoded with the timeout stored in
 					// that row.
 					if ((SessionStateActions)actionFlags == SessionStateActions.InitializeItem)
-						item = CreateNewStoreData(context, (int)pConfig.Timeout.TotalMinutes);
+						item = CreateNewStoreData(context, (int)sessionStateConfig.Timeout.TotalMinutes);
 					else
 						item = Deserialize(context, serializedItems, timeout);
 				}
@@ -516,14 +516,14 @@ namespace JallaRel.Common.Web.Providers
 		{
 			// Unlocks the row and pushes expiry forward by the configured sessionState timeout
 			// rather than the item's own timeout. Only the row holding lockId is touched.
-			DbConnection conn = this.fProviderFactory.CreateConnection();
+			DbConnection conn = this.providerFactory.CreateConnection();
 			conn.ConnectionString = this.connectionString;
 			IDbCommand cmd = CreateCommand(
 			  @"UPDATE aspnet_sessions SET locked = :locked, expires = :expires  
   WHERE sessionid = :sessionid AND LOWER(applicationname) = :applicationname AND lockid = :lockid", conn);
 
 			cmd.Parameters.Add(CreateParameter("locked", DbType.Boolean, false));
-			cmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now.AddMinutes((Double)pConfig.Timeout.TotalMinutes)));
+			cmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now.AddMinutes((Double)sessionStateConfig.Timeout.TotalMinutes)));
 			cmd.Parameters.Add(CreateParameter("sessionid", DbType.String, 80, id));
 			cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, this.ApplicationName.ToLower()));
 			cmd.Parameters.Add(CreateParameter("lockid", DbType.Int32, lockId));
@@ -557,7 +557,7 @@ namespace JallaRel.Common.Web.Providers
 		{
 			// The delete happens only when lockId matches. A remove carrying an older lock id
 			// leaves the row in place.
-			DbConnection conn = this.fProviderFactory.CreateConnection();
+			DbConnection conn = this.providerFactory.CreateConnection();
 			conn.ConnectionString = this.connectionString;
 			IDbCommand cmd = CreateCommand(
 			  @"DELETE FROM aspnet_sessions WHERE sessionid = :sessionid 
@@ -601,7 +601,7 @@ AND lockid = :lockid", conn);
 			// InitializeItem.
 			string emptySerializedItems = "";
 
-			DbConnection conn = this.fProviderFactory.CreateConnection();
+			DbConnection conn = this.providerFactory.CreateConnection();
 			conn.ConnectionString = this.connectionString;
 			IDbCommand cmd = CreateCommand(
 			  @"INSERT INTO aspnet_sessions 
@@ -684,13 +684,13 @@ AND lockid = :lockid", conn);
 		public override void ResetItemTimeout(HttpContext context, string id)
 		{
 			// Extends expiry by the configured timeout whatever the row's lock state or lockid.
-			DbConnection conn = this.fProviderFactory.CreateConnection();
+			DbConnection conn = this.providerFactory.CreateConnection();
 			conn.ConnectionString = this.connectionString;
 			IDbCommand cmd = CreateCommand(
 			  @"UPDATE aspnet_sessions SET expires = :expires 
   WHERE sessionid = :sessionid AND LOWER(applicationname) = :applicationname", conn);
 
-			cmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now.AddMinutes((Double)pConfig.Timeout.TotalMinutes)));
+			cmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now.AddMinutes((Double)sessionStateConfig.Timeout.TotalMinutes)));
 			cmd.Parameters.Add(CreateParameter("sessionid", DbType.String, 80, id));
 			cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, this.ApplicationName.ToLower()));
 
@@ -755,7 +755,7 @@ AND lockid = :lockid", conn);
 
 		private DbCommand CreateCommand(string sql, DbConnection conn)
 		{
-			DbCommand res = fProviderFactory.CreateCommand();
+			DbCommand res = providerFactory.CreateCommand();
 			res.Connection = conn;
 			// Every ':' in the SQL text is replaced, not only those that start parameter names.
 			res.CommandText = sql.Replace(":", GetParameterPlaceHolder());
@@ -764,7 +764,7 @@ AND lockid = :lockid", conn);
 
 		private DbParameter CreateParameter(string name, DbType dbType, object value)
 		{
-			DbParameter res = fProviderFactory.CreateParameter();
+			DbParameter res = providerFactory.CreateParameter();
 			res.ParameterName = this.FormatParameterName(name);
 			ApplyParameterInfo(res, dbType, value);
 			return res;
@@ -775,7 +775,7 @@ AND lockid = :lockid", conn);
 		/// </summary>
 		private DbParameter CreateParameter(string name, DbType dbType, int size, object value)
 		{
-			DbParameter res = fProviderFactory.CreateParameter();
+			DbParameter res = providerFactory.CreateParameter();
 			res.ParameterName = this.FormatParameterName(name);
 			res.Size = size;
 			ApplyParameterInfo(res, dbType, value);
