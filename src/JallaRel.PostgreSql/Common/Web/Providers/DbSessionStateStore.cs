@@ -440,7 +440,7 @@ namespace JallaRel.Common.Web.Providers
 					// An uninitialized row yields fresh empty data with the configured
 					// sessionState timeout. Any other row is decoded with the timeout stored in
 					// that row.
-					if ((SessionStateActions)actionFlags == SessionStateActions.InitializeItem)
+					if (actionFlags == SessionStateActions.InitializeItem)
 						item = CreateNewStoreData(context, (int)sessionStateConfig.Timeout.TotalMinutes);
 					else
 						item = Deserialize(context, serializedItems, timeout);
@@ -523,7 +523,7 @@ namespace JallaRel.Common.Web.Providers
   WHERE sessionid = :sessionid AND LOWER(applicationname) = :applicationname AND lockid = :lockid", conn);
 
 			cmd.Parameters.Add(CreateParameter("locked", DbType.Boolean, false));
-			cmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now.AddMinutes((Double)sessionStateConfig.Timeout.TotalMinutes)));
+			cmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now.AddMinutes(sessionStateConfig.Timeout.TotalMinutes)));
 			cmd.Parameters.Add(CreateParameter("sessionid", DbType.String, 80, id));
 			cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, this.ApplicationName.ToLower()));
 			cmd.Parameters.Add(CreateParameter("lockid", DbType.Int32, lockId));
@@ -690,7 +690,7 @@ AND lockid = :lockid", conn);
 			  @"UPDATE aspnet_sessions SET expires = :expires 
   WHERE sessionid = :sessionid AND LOWER(applicationname) = :applicationname", conn);
 
-			cmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now.AddMinutes((Double)sessionStateConfig.Timeout.TotalMinutes)));
+			cmd.Parameters.Add(CreateParameter("expires", DbType.DateTime, DateTime.Now.AddMinutes(sessionStateConfig.Timeout.TotalMinutes)));
 			cmd.Parameters.Add(CreateParameter("sessionid", DbType.String, 80, id));
 			cmd.Parameters.Add(CreateParameter("applicationname", DbType.String, 255, this.ApplicationName.ToLower()));
 
