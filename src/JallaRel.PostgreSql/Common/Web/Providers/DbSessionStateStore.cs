@@ -276,8 +276,7 @@ namespace JallaRel.Common.Web.Providers
 		public override SessionStateStoreData GetItem(HttpContext context, string id, out bool locked, out TimeSpan lockAge, out object lockId, out SessionStateActions actionFlags)
 		{
 			// GetItem reads the row without trying to take the lock.
-			bool lockrecord = false;
-			return GetSessionStoreItem(lockrecord, context, id, out locked, out lockAge, out lockId, out actionFlags);
+			return GetSessionStoreItem(false, context, id, out locked, out lockAge, out lockId, out actionFlags);
 		}
 
 		// --------- auquired for writing ------------
@@ -285,8 +284,7 @@ namespace JallaRel.Common.Web.Providers
 		//   this  method will never be executed.
 		public override SessionStateStoreData GetItemExclusive(HttpContext context, string id, out bool locked, out TimeSpan lockAge, out object lockId, out SessionStateActions actionFlags)
 		{
-			bool lockrecord = true;
-			return GetSessionStoreItem(lockrecord, context, id, out locked, out lockAge, out lockId, out actionFlags);
+			return GetSessionStoreItem(true, context, id, out locked, out lockAge, out lockId, out actionFlags);
 		}
 
 		// GetSessionStoreItem is called by both the GetItem and
