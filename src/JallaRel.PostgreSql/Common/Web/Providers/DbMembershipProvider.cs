@@ -13,7 +13,7 @@ namespace JallaRel.Common.Web.Providers
 
     /// <summary>
     /// Membership provider over aspnet_users and aspnet_membership. The aspnet_users rows are
-    /// created, found and deleted through the DbMembershipProvider2 handler; each method opens its
+    /// created, found and deleted through the DbDataAccess handler; each method opens its
     /// own connection from the factory and compares application, user names and e-mails in lower
     /// case.
     /// </summary>
@@ -38,7 +38,7 @@ namespace JallaRel.Common.Web.Providers
         /// <summary>
         /// Set from CreateMembershipHandler during Initialize.
         /// </summary>
-        private DbMembershipProvider2 handler;
+        private DbDataAccess handler;
 
         private bool enablePasswordReset;
         private bool enablePasswordRetrieval;
@@ -58,7 +58,7 @@ namespace JallaRel.Common.Web.Providers
             this.provider = provider;
         }
 
-        internal abstract DbMembershipProvider2 CreateMembershipHandler();
+        internal abstract DbDataAccess CreateMembershipHandler();
 
         public override string ApplicationName
         {
@@ -374,7 +374,7 @@ namespace JallaRel.Common.Web.Providers
             DbConnection conn = OpenConnection();
             try
             {
-                return handler.DeleteUser(conn, username, deleteAllRelatedData ? DbMembershipProvider2.DeleteTargets.All : DbMembershipProvider2.DeleteTargets.Membership);
+                return handler.DeleteUser(conn, username, deleteAllRelatedData ? DbDataAccess.DeleteTargets.All : DbDataAccess.DeleteTargets.Membership);
             }
             finally
             {
@@ -488,7 +488,7 @@ namespace JallaRel.Common.Web.Providers
 
         /// <summary>
         /// parameters come in triples of name, DbType and value, as in
-        /// DbMembershipProvider2.UpdateUser.
+        /// DbDataAccess.UpdateUser.
         /// </summary>
         private DbCommand CreateCommand(DbConnection conn, string sql, params object[] parameters)
         {

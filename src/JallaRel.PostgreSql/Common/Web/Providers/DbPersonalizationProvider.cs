@@ -20,11 +20,11 @@ namespace JallaRel.Common.Web.Providers
     {
         string _applicationName;
         string _connectionString;
-        DbMembershipProvider2 _membershipProvider;
+        DbDataAccess _membershipProvider;
 
         protected abstract DbConnection CreateConnection();
         protected abstract void SetBlobType(DbParameter parameter);
-        internal abstract DbMembershipProvider2 CreateUserIdResolver();
+        internal abstract DbDataAccess CreateUserIdResolver();
 
         public override void Initialize(string name, NameValueCollection config)
         {

@@ -56,7 +56,7 @@ namespace JallaRel.Common.Web.Providers
 
         #region Internals
 
-        internal abstract DbMembershipProvider2 CreateDataAccessor();
+        internal abstract DbDataAccess CreateDataAccessor();
         #endregion
 
 
@@ -71,7 +71,7 @@ namespace JallaRel.Common.Web.Providers
         private bool _writeExceptionsToEventLog;
         private string _eventLogName = "Application";
         private string _messageExceptions = "An exception occurred. Please contact your administrator.";
-        private DbMembershipProvider2 _accessor;
+        private DbDataAccess _accessor;
         #endregion
 
         #region Construction - Initializing
@@ -556,7 +556,7 @@ namespace JallaRel.Common.Web.Providers
                             // Each delete failure is swallowed, and the loop goes on to the next
                             // name. The count only includes deletes for which the accessor
                             // returned true.
-                            if (_accessor.DeleteUser(conn, username, DbMembershipProvider2.DeleteTargets.Profiles))
+                            if (_accessor.DeleteUser(conn, username, DbDataAccess.DeleteTargets.Profiles))
                                 count++;
                         }
                         catch { }

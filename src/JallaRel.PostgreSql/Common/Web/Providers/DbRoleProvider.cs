@@ -42,7 +42,7 @@ namespace JallaRel.Common.Web.Providers
         /// <summary>
         /// Set from CreateStore during Initialize.
         /// </summary>
-        private DbMembershipProvider2 store;
+        private DbDataAccess store;
 
 
         protected DbRoleProvider(string defaultName, string defaultDescription, DbProviderFactory provider)
@@ -52,7 +52,7 @@ namespace JallaRel.Common.Web.Providers
             this.provider = provider;
         }
 
-        internal abstract DbMembershipProvider2 CreateStore();
+        internal abstract DbDataAccess CreateStore();
 
         private bool writeExceptionsToEventLog = false;
 

@@ -14,7 +14,7 @@ namespace JallaRel.PostgreSql.Web.Providers
 		{
 		}
 
-		internal override DbMembershipProvider2 CreateMembershipHandler()
+		internal override DbDataAccess CreateMembershipHandler()
 		{
 			return new PgSqlDataAccess(this, PgSqlDirectFactory.Instance, ApplicationName);
 		}

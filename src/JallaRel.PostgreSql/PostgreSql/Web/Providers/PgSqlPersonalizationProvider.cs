@@ -34,7 +34,7 @@ namespace JallaRel.PostgreSql.Web.Providers
     /// <summary>
     /// User ids are resolved through PgSqlDataAccess, bound to this provider's application name.
     /// </summary>
-    internal override JallaRel.Common.Web.Providers.DbMembershipProvider2 CreateUserIdResolver()
+    internal override JallaRel.Common.Web.Providers.DbDataAccess CreateUserIdResolver()
     {
       return new PgSqlDataAccess(this, PgSqlDirectFactory.Instance, ApplicationName);
     }
@@ -43,7 +43,7 @@ namespace JallaRel.PostgreSql.Web.Providers
   /// <summary>
   /// Data access that stores Guid values as bit strings and sends Binary values typed as text.
   /// </summary>
-  internal class PgSqlDataAccess : JallaRel.Common.Web.Providers.DbMembershipProvider2
+  internal class PgSqlDataAccess : JallaRel.Common.Web.Providers.DbDataAccess
   {
     public PgSqlDataAccess(ProviderBase owner,
       System.Data.Common.DbProviderFactory providerFactory, string applicationName)

@@ -14,7 +14,7 @@ namespace JallaRel.PostgreSql.Web.Providers
 		{
 		}
 
-		internal override DbMembershipProvider2 CreateDataAccessor()
+		internal override DbDataAccess CreateDataAccessor()
 		{
 			return new PgSqlDataAccess(this, PgSqlDirectFactory.Instance, ApplicationName);
 		}

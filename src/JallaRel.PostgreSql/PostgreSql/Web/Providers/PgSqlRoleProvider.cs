@@ -8,7 +8,7 @@ namespace JallaRel.PostgreSql.Web.Providers
 	{
 		public PgSqlRoleProvider() : base("PgSqlRoleProvider", "PostgreSQLDirect Role provider", PgSqlDirectFactory.Instance) { }
 
-		internal override JallaRel.Common.Web.Providers.DbMembershipProvider2 CreateStore()
+		internal override JallaRel.Common.Web.Providers.DbDataAccess CreateStore()
 		{
 			return new PgSqlDataAccess(this, PgSqlDirectFactory.Instance, ApplicationName);
 		}

@@ -10,7 +10,7 @@ namespace JallaRel.Common.Web.Providers
     /// Shared user-record helper for membership-style providers: it keeps one application name and
     /// builds all commands and parameters from the given provider factory.
     /// </summary>
-    internal class DbMembershipProvider2
+    internal class DbDataAccess
     {
         private ProviderBase _provider;
         private string _applicationName;
@@ -25,7 +25,7 @@ namespace JallaRel.Common.Web.Providers
 
         protected virtual string MapParameterName(string name) { return name; }
 
-        public DbMembershipProvider2(ProviderBase provider, DbProviderFactory providerFactory, string applicationName) 
+        public DbDataAccess(ProviderBase provider, DbProviderFactory providerFactory, string applicationName) 
         {
             _provider = provider; 
             _applicationName = applicationName;
