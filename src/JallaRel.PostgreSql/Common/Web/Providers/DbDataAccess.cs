@@ -184,8 +184,8 @@ namespace JallaRel.Common.Web.Providers
         /// </summary>
         public bool DeleteUser(DbConnection connection, string username, DeleteTargets opts) 
         {
-            int num = 0;
-            int num2 = 0;
+            int tablesDeleted = 0;
+            int tablesSettled = 0;
 
             object u;
             bool isanon;
@@ -203,14 +203,14 @@ namespace JallaRel.Common.Web.Providers
             {            
                 cmd = CreateCommand("DELETE FROM aspnet_usersinroles WHERE userid = :userid", connection);
                 cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
-                // num counts the tables that had rows deleted; num2 counts the dependent tables
-                // settled for this user. A failed delete is thrown to the caller.
-                if (cmd.ExecuteNonQuery() > 0) num++;
-                num2++;
+                // tablesDeleted counts the tables that had rows deleted; tablesSettled counts the
+                // dependent tables settled for this user. A failed delete is thrown to the caller.
+                if (cmd.ExecuteNonQuery() > 0) tablesDeleted++;
+                tablesSettled++;
             } 
             else if (GetTableRowCount(connection, "aspnet_usersinroles", u) == 0) 
             {
-                num2++;
+                tablesSettled++;
             }
 
             string sql;
@@ -219,12 +219,12 @@ namespace JallaRel.Common.Web.Providers
                 sql = "DELETE FROM aspnet_profiles WHERE userid = :userid";
                 cmd = CreateCommand(sql, connection);
                 cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
-                if (cmd.ExecuteNonQuery() > 0) num++;
-                num2++;
+                if (cmd.ExecuteNonQuery() > 0) tablesDeleted++;
+                tablesSettled++;
             } 
             else if (GetTableRowCount(connection, "aspnet_profiles", u) == 0) 
             {
-                num2++;
+                tablesSettled++;
             }
 
             if ((opts & DeleteTargets.Membership) != 0) 
@@ -233,24 +233,24 @@ namespace JallaRel.Common.Web.Providers
                 cmd = CreateCommand(sql, connection);
                 cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
 
-                if (cmd.ExecuteNonQuery() > 0) num++;
-                num2++;
+                if (cmd.ExecuteNonQuery() > 0) tablesDeleted++;
+                tablesSettled++;
             } 
             else if (GetTableRowCount(connection, "aspnet_membership", u) == 0) 
             {
-                num2++;
+                tablesSettled++;
             }
 
-            if (((opts & DeleteTargets.All) == DeleteTargets.All) || (num2 == 3)) 
+            if (((opts & DeleteTargets.All) == DeleteTargets.All) || (tablesSettled == 3)) 
             {
                 sql = "DELETE FROM aspnet_users WHERE userid = :userid";
                 cmd = CreateCommand(sql, connection);
                 cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
 
-                if (cmd.ExecuteNonQuery() > 0) num++;
+                if (cmd.ExecuteNonQuery() > 0) tablesDeleted++;
             }
 
-            return num > 0;
+            return tablesDeleted > 0;
         }
 
         /// <summary>
