@@ -261,9 +261,8 @@ namespace JallaRel.Common.Web.Providers
         {
             object u;
             bool isanon;
-            object tmp = FindUserId(connection, "username", DbType.String, user.UserName.ToLower(), out isanon, false);
-            u = tmp;
-            if ((tmp == null) || ((user.ProviderUserKey != null) && ((Guid)u != (Guid)user.ProviderUserKey))) 
+            u = FindUserId(connection, "username", DbType.String, user.UserName.ToLower(), out isanon, false);
+            if ((u == null) || ((user.ProviderUserKey != null) && ((Guid)u != (Guid)user.ProviderUserKey))) 
             {
                 throw new ProviderException("User does not exist.");
             }
