@@ -39,7 +39,7 @@ namespace JallaRel.Common.Web.Providers
         public object CreateUser(DbConnection connection, bool isUserAnonymous, string username, object userId, bool userIsOnline)  
         {
             MembershipCreateStatus status;
-            object u = CreateUser(connection, isUserAnonymous, username, userId, userIsOnline, out status);
+            object result = CreateUser(connection, isUserAnonymous, username, userId, userIsOnline, out status);
 
             switch(status) 
             {
@@ -51,7 +51,7 @@ namespace JallaRel.Common.Web.Providers
                     throw new ProviderException("Duplicate user name");
             }
 
-            return u;
+            return result;
         }
 
         /// <summary>
@@ -65,36 +65,36 @@ namespace JallaRel.Common.Web.Providers
 
             bool userIsAnonymous;
 
-            object u;
+            object existingUserId;
             // Lookup is case-insensitive: the name is lowered here and the column is lowered in
             // SQL. A null username throws here, before the empty-name check below.
-            u = FindUserId(connection, "username", DbType.String, username.ToLower(), out userIsAnonymous, false);
-            if (u != null) 
+            existingUserId = FindUserId(connection, "username", DbType.String, username.ToLower(), out userIsAnonymous, false);
+            if (existingUserId != null) 
             {
                 // An existing row counts as a duplicate when the caller is online, or when the
                 // caller supplied an id that differs from the stored one.
-                if (userIsOnline || (userId != null) && ((Guid)u != (Guid)userId)) 
+                if (userIsOnline || (userId != null) && ((Guid)existingUserId != (Guid)userId)) 
                 {
                     status = MembershipCreateStatus.DuplicateUserName;
-                    return u;
+                    return existingUserId;
                 }
 
                 if (!userIsAnonymous && !isUserAnonymous) 
                 {
                     cmd = CreateCommand("UPDATE aspnet_users SET lastactivitydate = :lastactivitydate, isanonymous = FALSE WHERE userid = :userid ", connection);
                     cmd.Parameters.Add(CreateParameter("lastactivitydate", DbType.DateTime, DateTime.Now));
-                    cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+                    cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, existingUserId));
 
                     cmd.ExecuteNonQuery();
                 }
 
-                return u;
+                return existingUserId;
             }
 
             if (string.IsNullOrEmpty(username))
             {
                 status = MembershipCreateStatus.InvalidUserName;
-                return u;
+                return existingUserId;
             }
 
             DateTime now = DateTime.Now;
@@ -187,12 +187,12 @@ namespace JallaRel.Common.Web.Providers
             int tablesDeleted = 0;
             int tablesSettled = 0;
 
-            object u;
+            object userId;
             bool isanon;
 
-            u = FindUserId(connection, "username", DbType.String, username.ToLower(), out isanon, false);
+            userId = FindUserId(connection, "username", DbType.String, username.ToLower(), out isanon, false);
   
-            if (u == null)
+            if (userId == null)
             {
                 return false;
             }
@@ -202,13 +202,13 @@ namespace JallaRel.Common.Web.Providers
             if ((opts & DeleteTargets.Roles) != 0) 
             {            
                 cmd = CreateCommand("DELETE FROM aspnet_usersinroles WHERE userid = :userid", connection);
-                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, userId));
                 // tablesDeleted counts the tables that had rows deleted; tablesSettled counts the
                 // dependent tables settled for this user. A failed delete is thrown to the caller.
                 if (cmd.ExecuteNonQuery() > 0) tablesDeleted++;
                 tablesSettled++;
             } 
-            else if (GetTableRowCount(connection, "aspnet_usersinroles", u) == 0) 
+            else if (GetTableRowCount(connection, "aspnet_usersinroles", userId) == 0) 
             {
                 tablesSettled++;
             }
@@ -218,11 +218,11 @@ namespace JallaRel.Common.Web.Providers
             {
                 sql = "DELETE FROM aspnet_profiles WHERE userid = :userid";
                 cmd = CreateCommand(sql, connection);
-                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, userId));
                 if (cmd.ExecuteNonQuery() > 0) tablesDeleted++;
                 tablesSettled++;
             } 
-            else if (GetTableRowCount(connection, "aspnet_profiles", u) == 0) 
+            else if (GetTableRowCount(connection, "aspnet_profiles", userId) == 0) 
             {
                 tablesSettled++;
             }
@@ -231,12 +231,12 @@ namespace JallaRel.Common.Web.Providers
             {
                 sql = "DELETE FROM aspnet_membership WHERE userid = :userid";
                 cmd = CreateCommand(sql, connection);
-                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, userId));
 
                 if (cmd.ExecuteNonQuery() > 0) tablesDeleted++;
                 tablesSettled++;
             } 
-            else if (GetTableRowCount(connection, "aspnet_membership", u) == 0) 
+            else if (GetTableRowCount(connection, "aspnet_membership", userId) == 0) 
             {
                 tablesSettled++;
             }
@@ -245,7 +245,7 @@ namespace JallaRel.Common.Web.Providers
             {
                 sql = "DELETE FROM aspnet_users WHERE userid = :userid";
                 cmd = CreateCommand(sql, connection);
-                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+                cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, userId));
 
                 if (cmd.ExecuteNonQuery() > 0) tablesDeleted++;
             }
@@ -259,10 +259,10 @@ namespace JallaRel.Common.Web.Providers
         /// </summary>
         public Guid TouchUser(DbConnection connection, MembershipUser user) 
         {
-            object u;
+            object userId;
             bool isanon;
-            u = FindUserId(connection, "username", DbType.String, user.UserName.ToLower(), out isanon, false);
-            if ((u == null) || ((user.ProviderUserKey != null) && ((Guid)u != (Guid)user.ProviderUserKey))) 
+            userId = FindUserId(connection, "username", DbType.String, user.UserName.ToLower(), out isanon, false);
+            if ((userId == null) || ((user.ProviderUserKey != null) && ((Guid)userId != (Guid)user.ProviderUserKey))) 
             {
                 throw new ProviderException("User does not exist.");
             }
@@ -277,7 +277,7 @@ namespace JallaRel.Common.Web.Providers
             cmd.Parameters.Add(CreateParameter("username", DbType.String, 255, user.UserName.ToLower()));
             cmd.ExecuteNonQuery();
 
-            return (Guid)u;
+            return (Guid)userId;
         }
 
         /// <summary>
@@ -386,10 +386,10 @@ namespace JallaRel.Common.Web.Providers
         /// <summary>
         /// An error is thrown to the caller. The table name is concatenated into the SQL.
         /// </summary>
-        private int GetTableRowCount(DbConnection connection, string table, object u) 
+        private int GetTableRowCount(DbConnection connection, string table, object userId) 
         {
             IDbCommand cmd = CreateCommand("SELECT COUNT(*) FROM " + table + " WHERE userid = :userid ", connection);
-            cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, u));
+            cmd.Parameters.Add(CreateParameter("userid", DbType.Guid, userId));
             IDataReader reader = null;
             try 
             {
