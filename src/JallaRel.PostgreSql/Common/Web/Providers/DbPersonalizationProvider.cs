@@ -20,7 +20,7 @@ namespace JallaRel.Common.Web.Providers
     {
         string _applicationName;
         string _connectionString;
-        DbDataAccess _membershipProvider;
+        DbDataAccess _userIdResolver;
 
         protected abstract DbConnection CreateConnection();
         protected abstract void SetBlobType(DbParameter parameter);
@@ -120,10 +120,10 @@ namespace JallaRel.Common.Web.Providers
                       "applicationname = {0}applicationname",
                       ParameterSqlPrefix);
 
-                    InitializeProviderUser();
+                    InitializeUserIdResolver();
                     // The user id is resolved on the same open connection as the queries, so this
                     // call must stay after cn.Open().
-                    Guid userId = (Guid)_membershipProvider.
+                    Guid userId = (Guid)_userIdResolver.
                         CreateUser(cn, false, userName, null, false);
 
                     cmdParam = cmd.CreateParameter();
@@ -206,10 +206,10 @@ namespace JallaRel.Common.Web.Providers
                 cn.Open();
                 try
                 {
-                    InitializeProviderUser();
+                    InitializeUserIdResolver();
                     // The id is resolved inside the try block so the connection is closed even if
                     // the lookup throws.
-                    Guid userId = (Guid)_membershipProvider.CreateUser(cn, false, userName, null, false);
+                    Guid userId = (Guid)_userIdResolver.CreateUser(cn, false, userName, null, false);
 
                     cmd.Parameters[ParameterNamePrefix + "userid"].Value = userId.ToString();
 
@@ -265,12 +265,12 @@ namespace JallaRel.Common.Web.Providers
             try
             {
                 // get user guid
-                InitializeProviderUser();
+                InitializeUserIdResolver();
                 // Saving uses the same user id lookup as loading, so a blob written here is found
                 // again by LoadPersonalizationBlobs for the same user name. The shared layout has
                 // no user name and is kept under a null userid.
                 object userId = string.IsNullOrEmpty(userName) ? (object)DBNull.Value :
-                    ((Guid)_membershipProvider.CreateUser(cn, false, userName, null, false)).ToString();
+                    ((Guid)_userIdResolver.CreateUser(cn, false, userName, null, false)).ToString();
 
                 cmd.Parameters[ParameterNamePrefix + "userid"].Value = userId;
 
@@ -502,11 +502,11 @@ namespace JallaRel.Common.Web.Providers
         /// The resolver is created lazily on first use and then reused for the life of the provider
         /// instance.
         /// </summary>
-        void InitializeProviderUser()
+        void InitializeUserIdResolver()
         {
-            if (_membershipProvider == null)
+            if (_userIdResolver == null)
             {
-                _membershipProvider = CreateUserIdResolver();
+                _userIdResolver = CreateUserIdResolver();
             }
         }
 
