@@ -19,16 +19,16 @@ namespace JallaRel.Common.Web.Providers
     {
         internal static bool ReadBoolean(NameValueCollection config, string valueName, bool defaultValue)
         {
-            bool i;
+            bool value;
             string s = config[valueName];
             if (s == null)
             {
                 return defaultValue;
             }
 
-            if (bool.TryParse(s, out i))
+            if (bool.TryParse(s, out value))
             {
-                return i;
+                return value;
             }
             
             throw new ProviderException("Value must be boolean for " + valueName);
@@ -40,13 +40,13 @@ namespace JallaRel.Common.Web.Providers
         /// </summary>
         internal static int ReadPositiveInt(NameValueCollection config, string valueName, int defaultValue, bool zeroAllowed, int maxValueAllowed)
         {
-            int i;
+            int value;
             string s = config[valueName];
             if (s == null)
             {
                 return defaultValue;
             }
-            if (!int.TryParse(s, out i))
+            if (!int.TryParse(s, out value))
             {
                 if (zeroAllowed)
                 {
@@ -54,7 +54,7 @@ namespace JallaRel.Common.Web.Providers
                 }
                 throw new ProviderException("Value must be positive integer for " + valueName);                
             }
-            if ((zeroAllowed && (i < 0)) || (!zeroAllowed && (i <= 0)))
+            if ((zeroAllowed && (value < 0)) || (!zeroAllowed && (value <= 0)))
             {
                 if (zeroAllowed)
                 {
@@ -62,11 +62,11 @@ namespace JallaRel.Common.Web.Providers
                 }
                 throw new ProviderException("Value must be positive integer for " + valueName);                
             }
-            if ((maxValueAllowed > 0) && (i > maxValueAllowed))
+            if ((maxValueAllowed > 0) && (value > maxValueAllowed))
             {
                 throw new ProviderException(valueName + "value is greater than " + maxValueAllowed.ToString(CultureInfo.InvariantCulture));
             }
-            return i;
+            return value;
         }
 
         public static string GetConnectionString(NameValueCollection config)
@@ -90,12 +90,12 @@ namespace JallaRel.Common.Web.Providers
                     throw new ProviderException("Specify either a connectionString or connectionStringName, not both.");
                 }
 
-                ConnectionStringSettings ConnectionStringSettings = ConfigurationManager.ConnectionStrings[connectionStringName];
-                if (ConnectionStringSettings == null || string.IsNullOrEmpty(ConnectionStringSettings.ConnectionString))
+                ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[connectionStringName];
+                if (settings == null || string.IsNullOrEmpty(settings.ConnectionString))
                 {
                     throw new ProviderException(string.Format(CultureInfo.InvariantCulture, "The connection name '{0}' was not found in the applications configuration or the connection string is empty.", connectionStringName));
                 }
-                connectionString = ConnectionStringSettings.ConnectionString;
+                connectionString = settings.ConnectionString;
             }
 
             // This check also catches the case where neither key was given.
