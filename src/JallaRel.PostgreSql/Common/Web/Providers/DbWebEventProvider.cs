@@ -18,7 +18,7 @@ namespace JallaRel.Common.Web.Providers
         private const int Infinite = -1;
 
         private int _commandTimeout = -1;
-        private int _maxEventDetailsLength = -1;
+        private int _maxEventDetailsLength = Infinite;
         private DateTime _logFailWaitUntil = DateTime.MinValue;
         private string _connectionString;
         private int _postsInProgress;
