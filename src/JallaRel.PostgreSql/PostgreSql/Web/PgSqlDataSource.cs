@@ -294,7 +294,7 @@ namespace JallaRel.PostgreSql.Web
           {
             // The text is parsed so ORDER BY and LIMIT can be changed structurally. A trailing
             // semicolon in the query is accepted.
-            PgSqlSelectStatement s = PgSqlSelectStatement.Parse(
+            PgSqlSelectStatement statement = PgSqlSelectStatement.Parse(
               e.Command.CommandText,
               ParserBehavior.AllowTrailingSemicolon |
               ParserBehavior.PreferProcedure |
@@ -303,26 +303,26 @@ namespace JallaRel.PostgreSql.Web
             // The count wraps the original text (without its semicolon) before it is rewritten,
             // so it counts every row, not one page. For example, "select * from t" becomes
             // "select count(*) from (select * from t) a". It runs with the select's parameters.
-            PgSqlCommand count = (PgSqlCommand)((PgSqlCommand)e.Command).Clone();
-            count.CommandText = "select count(*) from (" + s.ToString() + ") a";
-            SetRecordCountCommand(count);
+            PgSqlCommand countCommand = (PgSqlCommand)((PgSqlCommand)e.Command).Clone();
+            countCommand.CommandText = "select count(*) from (" + statement.ToString() + ") a";
+            SetRecordCountCommand(countCommand);
 
             if (!string.IsNullOrEmpty(e.Arguments.SortExpression))
             {
               // A sort expression from the bound control replaces any ORDER BY written in the
               // query. Without one, the query's own order is kept.
-              s.OrderBy.Clear();
-              s.OrderBy.Add(
+              statement.OrderBy.Clear();
+              statement.OrderBy.Add(
                   e.Arguments.SortExpression, false);
             }
 
             // The limit is built from the start row index and page size. For example, 20 and 10
             // are passed for the third page of ten rows.
-            s.Limit = new PgSqlSelectLimit(
+            statement.Limit = new PgSqlSelectLimit(
                 SelectArguments.StartRowIndex,
                 SelectArguments.MaximumRows);
 
-            e.Command.CommandText = s.ToString();
+            e.Command.CommandText = statement.ToString();
           }
           else
           {
