@@ -58,10 +58,10 @@ namespace JallaRel.PostgreSql.Web.Providers
         case DbType.Guid:
           // A Guid is stored as 128 bits, built from the 16 bytes of Guid.ToByteArray. CopyTo
           // packs them back into the same 16 bytes in the same order.
-          BitArray arr = ((PgSqlDataReader)reader).GetBitArray(i);
-          byte[] b = new byte[16];
-          arr.CopyTo(b, 0);
-          return new Guid(b);
+          BitArray bitArray = ((PgSqlDataReader)reader).GetBitArray(i);
+          byte[] bytes = new byte[16];
+          bitArray.CopyTo(bytes, 0);
+          return new Guid(bytes);
         default:
           return reader.GetValue(i);
       }
