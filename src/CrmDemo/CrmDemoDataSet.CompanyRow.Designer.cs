@@ -30,8 +30,8 @@ namespace CrmDemo {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.15.0")]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.c != null)) {
-                    this.c(this, new CompanyRowChangeEvent(((CompanyRow)(e.Row)), e.Action));
+                if ((this.CompanyRowChangedEvent != null)) {
+                    this.CompanyRowChangedEvent(this, new CompanyRowChangeEvent(((CompanyRow)(e.Row)), e.Action));
                 }
             }
             
@@ -39,8 +39,8 @@ namespace CrmDemo {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.15.0")]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.b != null)) {
-                    this.b(this, new CompanyRowChangeEvent(((CompanyRow)(e.Row)), e.Action));
+                if ((this.CompanyRowChangingEvent != null)) {
+                    this.CompanyRowChangingEvent(this, new CompanyRowChangeEvent(((CompanyRow)(e.Row)), e.Action));
                 }
             }
             
@@ -48,8 +48,8 @@ namespace CrmDemo {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.15.0")]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.f != null)) {
-                    this.f(this, new CompanyRowChangeEvent(((CompanyRow)(e.Row)), e.Action));
+                if ((this.CompanyRowDeletedEvent != null)) {
+                    this.CompanyRowDeletedEvent(this, new CompanyRowChangeEvent(((CompanyRow)(e.Row)), e.Action));
                 }
             }
             
@@ -57,8 +57,8 @@ namespace CrmDemo {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.15.0")]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.d != null)) {
-                    this.d(this, new CompanyRowChangeEvent(((CompanyRow)(e.Row)), e.Action));
+                if ((this.CompanyRowDeletingEvent != null)) {
+                    this.CompanyRowDeletingEvent(this, new CompanyRowChangeEvent(((CompanyRow)(e.Row)), e.Action));
                 }
             }
             

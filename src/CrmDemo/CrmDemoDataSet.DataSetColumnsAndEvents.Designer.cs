@@ -138,13 +138,13 @@ namespace CrmDemo {
             
             private global::System.Data.DataColumn columnfax;
             
-            private CompanyRowChangeEventHandler b;
+            private CompanyRowChangeEventHandler CompanyRowChangingEvent;
             
-            private CompanyRowChangeEventHandler c;
+            private CompanyRowChangeEventHandler CompanyRowChangedEvent;
             
-            private CompanyRowChangeEventHandler d;
+            private CompanyRowChangeEventHandler CompanyRowDeletingEvent;
             
-            private CompanyRowChangeEventHandler f;
+            private CompanyRowChangeEventHandler CompanyRowDeletedEvent;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public CompanyDataTable() : 
@@ -255,44 +255,44 @@ namespace CrmDemo {
             public event CompanyRowChangeEventHandler CompanyRowChanging {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.b = ((CompanyRowChangeEventHandler)(global::System.Delegate.Combine(this.b, value)));
+                    this.CompanyRowChangingEvent = ((CompanyRowChangeEventHandler)(global::System.Delegate.Combine(this.CompanyRowChangingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.b = ((CompanyRowChangeEventHandler)(global::System.Delegate.Remove(this.b, value)));
+                    this.CompanyRowChangingEvent = ((CompanyRowChangeEventHandler)(global::System.Delegate.Remove(this.CompanyRowChangingEvent, value)));
                 }
             }
             
             public event CompanyRowChangeEventHandler CompanyRowChanged {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.c = ((CompanyRowChangeEventHandler)(global::System.Delegate.Combine(this.c, value)));
+                    this.CompanyRowChangedEvent = ((CompanyRowChangeEventHandler)(global::System.Delegate.Combine(this.CompanyRowChangedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.c = ((CompanyRowChangeEventHandler)(global::System.Delegate.Remove(this.c, value)));
+                    this.CompanyRowChangedEvent = ((CompanyRowChangeEventHandler)(global::System.Delegate.Remove(this.CompanyRowChangedEvent, value)));
                 }
             }
             
             public event CompanyRowChangeEventHandler CompanyRowDeleting {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.d = ((CompanyRowChangeEventHandler)(global::System.Delegate.Combine(this.d, value)));
+                    this.CompanyRowDeletingEvent = ((CompanyRowChangeEventHandler)(global::System.Delegate.Combine(this.CompanyRowDeletingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.d = ((CompanyRowChangeEventHandler)(global::System.Delegate.Remove(this.d, value)));
+                    this.CompanyRowDeletingEvent = ((CompanyRowChangeEventHandler)(global::System.Delegate.Remove(this.CompanyRowDeletingEvent, value)));
                 }
             }
             
             public event CompanyRowChangeEventHandler CompanyRowDeleted {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.f = ((CompanyRowChangeEventHandler)(global::System.Delegate.Combine(this.f, value)));
+                    this.CompanyRowDeletedEvent = ((CompanyRowChangeEventHandler)(global::System.Delegate.Combine(this.CompanyRowDeletedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.f = ((CompanyRowChangeEventHandler)(global::System.Delegate.Remove(this.f, value)));
+                    this.CompanyRowDeletedEvent = ((CompanyRowChangeEventHandler)(global::System.Delegate.Remove(this.CompanyRowDeletedEvent, value)));
                 }
             }
             
@@ -381,44 +381,44 @@ namespace CrmDemo {
             public event OrdersRowChangeEventHandler OrdersRowChanging {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.k = ((OrdersRowChangeEventHandler)(global::System.Delegate.Combine(this.k, value)));
+                    this.OrdersRowChangingEvent = ((OrdersRowChangeEventHandler)(global::System.Delegate.Combine(this.OrdersRowChangingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.k = ((OrdersRowChangeEventHandler)(global::System.Delegate.Remove(this.k, value)));
+                    this.OrdersRowChangingEvent = ((OrdersRowChangeEventHandler)(global::System.Delegate.Remove(this.OrdersRowChangingEvent, value)));
                 }
             }
             
             public event OrdersRowChangeEventHandler OrdersRowChanged {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.l = ((OrdersRowChangeEventHandler)(global::System.Delegate.Combine(this.l, value)));
+                    this.OrdersRowChangedEvent = ((OrdersRowChangeEventHandler)(global::System.Delegate.Combine(this.OrdersRowChangedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.l = ((OrdersRowChangeEventHandler)(global::System.Delegate.Remove(this.l, value)));
+                    this.OrdersRowChangedEvent = ((OrdersRowChangeEventHandler)(global::System.Delegate.Remove(this.OrdersRowChangedEvent, value)));
                 }
             }
             
             public event OrdersRowChangeEventHandler OrdersRowDeleting {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.m = ((OrdersRowChangeEventHandler)(global::System.Delegate.Combine(this.m, value)));
+                    this.OrdersRowDeletingEvent = ((OrdersRowChangeEventHandler)(global::System.Delegate.Combine(this.OrdersRowDeletingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.m = ((OrdersRowChangeEventHandler)(global::System.Delegate.Remove(this.m, value)));
+                    this.OrdersRowDeletingEvent = ((OrdersRowChangeEventHandler)(global::System.Delegate.Remove(this.OrdersRowDeletingEvent, value)));
                 }
             }
             
             public event OrdersRowChangeEventHandler OrdersRowDeleted {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.n = ((OrdersRowChangeEventHandler)(global::System.Delegate.Combine(this.n, value)));
+                    this.OrdersRowDeletedEvent = ((OrdersRowChangeEventHandler)(global::System.Delegate.Combine(this.OrdersRowDeletedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.n = ((OrdersRowChangeEventHandler)(global::System.Delegate.Remove(this.n, value)));
+                    this.OrdersRowDeletedEvent = ((OrdersRowChangeEventHandler)(global::System.Delegate.Remove(this.OrdersRowDeletedEvent, value)));
                 }
             }
             
@@ -440,32 +440,32 @@ namespace CrmDemo {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.l != null)) {
-                    this.l(this, new OrdersRowChangeEvent(((OrdersRow)(e.Row)), e.Action));
+                if ((this.OrdersRowChangedEvent != null)) {
+                    this.OrdersRowChangedEvent(this, new OrdersRowChangeEvent(((OrdersRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.k != null)) {
-                    this.k(this, new OrdersRowChangeEvent(((OrdersRow)(e.Row)), e.Action));
+                if ((this.OrdersRowChangingEvent != null)) {
+                    this.OrdersRowChangingEvent(this, new OrdersRowChangeEvent(((OrdersRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.n != null)) {
-                    this.n(this, new OrdersRowChangeEvent(((OrdersRow)(e.Row)), e.Action));
+                if ((this.OrdersRowDeletedEvent != null)) {
+                    this.OrdersRowDeletedEvent(this, new OrdersRowChangeEvent(((OrdersRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.m != null)) {
-                    this.m(this, new OrdersRowChangeEvent(((OrdersRow)(e.Row)), e.Action));
+                if ((this.OrdersRowDeletingEvent != null)) {
+                    this.OrdersRowDeletingEvent(this, new OrdersRowChangeEvent(((OrdersRow)(e.Row)), e.Action));
                 }
             }
         }
@@ -693,13 +693,13 @@ namespace CrmDemo {
             
             private global::System.Data.DataColumn columnfax;
             
-            private PersonContactRowChangeEventHandler o;
+            private PersonContactRowChangeEventHandler PersonContactRowChangingEvent;
             
-            private PersonContactRowChangeEventHandler p;
+            private PersonContactRowChangeEventHandler PersonContactRowChangedEvent;
             
-            private PersonContactRowChangeEventHandler q;
+            private PersonContactRowChangeEventHandler PersonContactRowDeletingEvent;
             
-            private PersonContactRowChangeEventHandler r;
+            private PersonContactRowChangeEventHandler PersonContactRowDeletedEvent;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public PersonContactDataTable() : 
@@ -831,44 +831,44 @@ namespace CrmDemo {
             public event PersonContactRowChangeEventHandler PersonContactRowChanging {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.o = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Combine(this.o, value)));
+                    this.PersonContactRowChangingEvent = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Combine(this.PersonContactRowChangingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.o = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Remove(this.o, value)));
+                    this.PersonContactRowChangingEvent = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Remove(this.PersonContactRowChangingEvent, value)));
                 }
             }
             
             public event PersonContactRowChangeEventHandler PersonContactRowChanged {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.p = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Combine(this.p, value)));
+                    this.PersonContactRowChangedEvent = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Combine(this.PersonContactRowChangedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.p = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Remove(this.p, value)));
+                    this.PersonContactRowChangedEvent = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Remove(this.PersonContactRowChangedEvent, value)));
                 }
             }
             
             public event PersonContactRowChangeEventHandler PersonContactRowDeleting {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.q = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Combine(this.q, value)));
+                    this.PersonContactRowDeletingEvent = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Combine(this.PersonContactRowDeletingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.q = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Remove(this.q, value)));
+                    this.PersonContactRowDeletingEvent = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Remove(this.PersonContactRowDeletingEvent, value)));
                 }
             }
             
             public event PersonContactRowChangeEventHandler PersonContactRowDeleted {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.r = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Combine(this.r, value)));
+                    this.PersonContactRowDeletedEvent = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Combine(this.PersonContactRowDeletedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.r = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Remove(this.r, value)));
+                    this.PersonContactRowDeletedEvent = ((PersonContactRowChangeEventHandler)(global::System.Delegate.Remove(this.PersonContactRowDeletedEvent, value)));
                 }
             }
         }
@@ -930,44 +930,44 @@ namespace CrmDemo {
             public event ProductsRowChangeEventHandler ProductsRowChanging {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.w = ((ProductsRowChangeEventHandler)(global::System.Delegate.Combine(this.w, value)));
+                    this.ProductsRowChangingEvent = ((ProductsRowChangeEventHandler)(global::System.Delegate.Combine(this.ProductsRowChangingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.w = ((ProductsRowChangeEventHandler)(global::System.Delegate.Remove(this.w, value)));
+                    this.ProductsRowChangingEvent = ((ProductsRowChangeEventHandler)(global::System.Delegate.Remove(this.ProductsRowChangingEvent, value)));
                 }
             }
             
             public event ProductsRowChangeEventHandler ProductsRowChanged {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.x = ((ProductsRowChangeEventHandler)(global::System.Delegate.Combine(this.x, value)));
+                    this.ProductsRowChangedEvent = ((ProductsRowChangeEventHandler)(global::System.Delegate.Combine(this.ProductsRowChangedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.x = ((ProductsRowChangeEventHandler)(global::System.Delegate.Remove(this.x, value)));
+                    this.ProductsRowChangedEvent = ((ProductsRowChangeEventHandler)(global::System.Delegate.Remove(this.ProductsRowChangedEvent, value)));
                 }
             }
             
             public event ProductsRowChangeEventHandler ProductsRowDeleting {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.y = ((ProductsRowChangeEventHandler)(global::System.Delegate.Combine(this.y, value)));
+                    this.ProductsRowDeletingEvent = ((ProductsRowChangeEventHandler)(global::System.Delegate.Combine(this.ProductsRowDeletingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.y = ((ProductsRowChangeEventHandler)(global::System.Delegate.Remove(this.y, value)));
+                    this.ProductsRowDeletingEvent = ((ProductsRowChangeEventHandler)(global::System.Delegate.Remove(this.ProductsRowDeletingEvent, value)));
                 }
             }
             
             public event ProductsRowChangeEventHandler ProductsRowDeleted {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.z = ((ProductsRowChangeEventHandler)(global::System.Delegate.Combine(this.z, value)));
+                    this.ProductsRowDeletedEvent = ((ProductsRowChangeEventHandler)(global::System.Delegate.Combine(this.ProductsRowDeletedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.z = ((ProductsRowChangeEventHandler)(global::System.Delegate.Remove(this.z, value)));
+                    this.ProductsRowDeletedEvent = ((ProductsRowChangeEventHandler)(global::System.Delegate.Remove(this.ProductsRowDeletedEvent, value)));
                 }
             }
             

@@ -444,10 +444,10 @@ namespace CrmDemo {
             private global::System.Data.DataColumn columnshipdate;
             private global::System.Data.DataColumn columnshipcompanyid;
             private global::System.Data.DataColumn columndiscount;
-            private OrdersRowChangeEventHandler k;
-            private OrdersRowChangeEventHandler l;
-            private OrdersRowChangeEventHandler m;
-            private OrdersRowChangeEventHandler n;
+            private OrdersRowChangeEventHandler OrdersRowChangingEvent;
+            private OrdersRowChangeEventHandler OrdersRowChangedEvent;
+            private OrdersRowChangeEventHandler OrdersRowDeletingEvent;
+            private OrdersRowChangeEventHandler OrdersRowDeletedEvent;
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.15.0")]
             public OrdersDataTable() : 

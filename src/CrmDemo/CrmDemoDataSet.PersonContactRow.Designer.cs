@@ -26,32 +26,32 @@ namespace CrmDemo {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.p != null)) {
-                    this.p(this, new PersonContactRowChangeEvent(((PersonContactRow)(e.Row)), e.Action));
+                if ((this.PersonContactRowChangedEvent != null)) {
+                    this.PersonContactRowChangedEvent(this, new PersonContactRowChangeEvent(((PersonContactRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.o != null)) {
-                    this.o(this, new PersonContactRowChangeEvent(((PersonContactRow)(e.Row)), e.Action));
+                if ((this.PersonContactRowChangingEvent != null)) {
+                    this.PersonContactRowChangingEvent(this, new PersonContactRowChangeEvent(((PersonContactRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.r != null)) {
-                    this.r(this, new PersonContactRowChangeEvent(((PersonContactRow)(e.Row)), e.Action));
+                if ((this.PersonContactRowDeletedEvent != null)) {
+                    this.PersonContactRowDeletedEvent(this, new PersonContactRowChangeEvent(((PersonContactRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.q != null)) {
-                    this.q(this, new PersonContactRowChangeEvent(((PersonContactRow)(e.Row)), e.Action));
+                if ((this.PersonContactRowDeletingEvent != null)) {
+                    this.PersonContactRowDeletingEvent(this, new PersonContactRowChangeEvent(((PersonContactRow)(e.Row)), e.Action));
                 }
             }
             

@@ -608,13 +608,13 @@ namespace CrmDemo {
             
             private global::System.Data.DataColumn columndiscontinuedprice;
             
-            private ProductsRowChangeEventHandler w;
+            private ProductsRowChangeEventHandler ProductsRowChangingEvent;
             
-            private ProductsRowChangeEventHandler x;
+            private ProductsRowChangeEventHandler ProductsRowChangedEvent;
             
-            private ProductsRowChangeEventHandler y;
+            private ProductsRowChangeEventHandler ProductsRowDeletingEvent;
             
-            private ProductsRowChangeEventHandler z;
+            private ProductsRowChangeEventHandler ProductsRowDeletedEvent;
 
             /// <summary>
             /// Starts with a null connection. The commands built in InitClass have no connection
