@@ -608,13 +608,13 @@ namespace CrmDemo {
 
             private global::System.Data.DataColumn columnparentcategory;
 
-            private ProductCategoriesRowChangeEventHandler productCategoriesRowChangeEventHandler;
+            private ProductCategoriesRowChangeEventHandler ProductCategoriesRowChangingEvent;
             
-            private ProductCategoriesRowChangeEventHandler productCategoriesRowChangingEventHandler;
+            private ProductCategoriesRowChangeEventHandler ProductCategoriesRowChangedEvent;
 
-            private ProductCategoriesRowChangeEventHandler productCategoriesRowDeletedEventHandler;
+            private ProductCategoriesRowChangeEventHandler ProductCategoriesRowDeletingEvent;
 
-            private ProductCategoriesRowChangeEventHandler productCategoriesRowDeletingEventHandler;
+            private ProductCategoriesRowChangeEventHandler ProductCategoriesRowDeletedEvent;
 
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -825,44 +825,44 @@ namespace CrmDemo {
             public event ProductCategoriesRowChangeEventHandler ProductCategoriesRowChanging {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.productCategoriesRowChangeEventHandler = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Combine(this.productCategoriesRowChangeEventHandler, value)));
+                    this.ProductCategoriesRowChangingEvent = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Combine(this.ProductCategoriesRowChangingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.productCategoriesRowChangeEventHandler = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Remove(this.productCategoriesRowChangeEventHandler, value)));
+                    this.ProductCategoriesRowChangingEvent = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Remove(this.ProductCategoriesRowChangingEvent, value)));
                 }
             }
             
             public event ProductCategoriesRowChangeEventHandler ProductCategoriesRowChanged {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.productCategoriesRowChangingEventHandler = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Combine(this.productCategoriesRowChangingEventHandler, value)));
+                    this.ProductCategoriesRowChangedEvent = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Combine(this.ProductCategoriesRowChangedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.productCategoriesRowChangingEventHandler = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Remove(this.productCategoriesRowChangingEventHandler, value)));
+                    this.ProductCategoriesRowChangedEvent = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Remove(this.ProductCategoriesRowChangedEvent, value)));
                 }
             }
             
             public event ProductCategoriesRowChangeEventHandler ProductCategoriesRowDeleting {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.productCategoriesRowDeletedEventHandler = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Combine(this.productCategoriesRowDeletedEventHandler, value)));
+                    this.ProductCategoriesRowDeletingEvent = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Combine(this.ProductCategoriesRowDeletingEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.productCategoriesRowDeletedEventHandler = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Remove(this.productCategoriesRowDeletedEventHandler, value)));
+                    this.ProductCategoriesRowDeletingEvent = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Remove(this.ProductCategoriesRowDeletingEvent, value)));
                 }
             }
             
             public event ProductCategoriesRowChangeEventHandler ProductCategoriesRowDeleted {
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.productCategoriesRowDeletingEventHandler = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Combine(this.productCategoriesRowDeletingEventHandler, value)));
+                    this.ProductCategoriesRowDeletedEvent = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Combine(this.ProductCategoriesRowDeletedEvent, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.productCategoriesRowDeletingEventHandler = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Remove(this.productCategoriesRowDeletingEventHandler, value)));
+                    this.ProductCategoriesRowDeletedEvent = ((ProductCategoriesRowChangeEventHandler)(global::System.Delegate.Remove(this.ProductCategoriesRowDeletedEvent, value)));
                 }
             }
             

@@ -324,32 +324,32 @@ namespace CrmDemo {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.productCategoriesRowChangingEventHandler != null)) {
-                    this.productCategoriesRowChangingEventHandler(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
+                if ((this.ProductCategoriesRowChangedEvent != null)) {
+                    this.ProductCategoriesRowChangedEvent(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.productCategoriesRowChangeEventHandler != null)) {
-                    this.productCategoriesRowChangeEventHandler(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
+                if ((this.ProductCategoriesRowChangingEvent != null)) {
+                    this.ProductCategoriesRowChangingEvent(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.productCategoriesRowDeletingEventHandler != null)) {
-                    this.productCategoriesRowDeletingEventHandler(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
+                if ((this.ProductCategoriesRowDeletedEvent != null)) {
+                    this.ProductCategoriesRowDeletedEvent(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.productCategoriesRowDeletedEventHandler != null)) {
-                    this.productCategoriesRowDeletedEventHandler(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
+                if ((this.ProductCategoriesRowDeletingEvent != null)) {
+                    this.ProductCategoriesRowDeletingEvent(this, new ProductCategoriesRowChangeEvent(((ProductCategoriesRow)(e.Row)), e.Action));
                 }
             }
             
