@@ -31,7 +31,7 @@ namespace JallaRel.Common.Web.Providers
         private readonly string defaultName;
         private readonly string defaultDescription;
 
-        private string pApplicationName;
+        private string applicationName;
 
         private readonly DbProviderFactory provider;
 
@@ -62,8 +62,8 @@ namespace JallaRel.Common.Web.Providers
 
         public override string ApplicationName
         {
-            get { return pApplicationName; }
-            set { pApplicationName = value; }
+            get { return applicationName; }
+            set { applicationName = value; }
         }
 
         public override bool EnablePasswordReset { get { return enablePasswordReset; } }
@@ -98,7 +98,7 @@ namespace JallaRel.Common.Web.Providers
             // Initialize the abstract base class.
             base.Initialize(name, config);
 
-            pApplicationName = ConfigHelper.ReadApplicationName(config);
+            applicationName = ConfigHelper.ReadApplicationName(config);
             this.connectionString = ConfigHelper.GetConnectionString(config);
 
             // ReadBoolean and ReadPositiveInt leave their keys in place, so each is removed here
